@@ -1,0 +1,9 @@
+namespace AlvaBex.CentralCandidaturas
+{
+    public enum SituacaoCandidatura
+    {
+        Não,
+        Sim,
+        Reclamado
+    }
+}

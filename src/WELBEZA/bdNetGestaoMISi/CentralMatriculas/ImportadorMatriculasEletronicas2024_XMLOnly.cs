@@ -1,0 +1,564 @@
+using InovarDal.DALENSINOBASICO;
+using InovarDal.DALIDENT;
+using InovarDal.DALMISI;
+using InovarMais.Core.Extensions.Collections;
+using AlvaBex.CentralCandidaturas;
+using AlvaBex.CentralMatriculas.ProxyXML2024;
+using SubSonic;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Serialization;
+using Matricula = AlvaBex.CentralMatriculas.ProxyXML2024.Matricula;
+using Escola = AlvaBex.CentralMatriculas.ProxyXML2024.Escola;
+
+namespace AlvaBex.CentralMatriculas
+{
+    /// <summary>
+    /// Classe de importação de candidaturas. Preparada para 2023/2024
+    /// </summary>
+    public class ImportadorMatriculasEletronicas2024_XMLOnly
+    : IImportadorMatriculasEletronicas
+    {
+        private int anoL;
+        private ListaMatriculas XmlData;
+        private List<string> idsAImportar;
+        private List<string> idsNaoImportados;
+        Dictionary<string, CandidaturaMatricula> IdMatParaCandidatura;
+        private int _idAnoProfissional;
+        private int _idAnoCEF;
+        private int _idAnoPIEF;
+
+        public int NrCandidaturasXML { get; set; }
+        public List<string> Log = new List<string>();
+
+        public ImportadorMatriculasEletronicas2024_XMLOnly(int anoLetivo, Stream ficheiroXML, int idAnoProfissional, int idAnoCEF, int idAnoPIEF)
+        {
+
+            idsAImportar = new List<string>();
+            idsNaoImportados = new List<string>();
+            anoL = anoLetivo;
+            _idAnoProfissional = idAnoProfissional;
+            _idAnoCEF = idAnoCEF;
+            _idAnoPIEF = idAnoPIEF;
+            XmlSerializer ser = new XmlSerializer(typeof(ListaMatriculas));
+            XmlData = (ListaMatriculas)ser.Deserialize(ficheiroXML);
+            NrCandidaturasXML = XmlData.TotalMatriculas;
+        }
+
+        public bool FicheirosSincronizados()
+        {
+            if (XmlData.Matricula == null)
+            {
+                return false;
+            }
+
+            Matricula matriculaT = XmlData.Matricula.FirstOrDefault(s => s.MatriculaT != null);
+
+            foreach (Matricula matricula in matriculaT != null ? matriculaT.MatriculaT : XmlData.Matricula)
+            {
+                idsAImportar.Add(matricula.IdMatricula);
+            }
+            return idsAImportar.Count > 0;
+        }
+
+        public void ProcessarDados()
+        {
+            var idsComGuia = new List<string>();
+            IdMatParaCandidatura = new Dictionary<string, CandidaturaMatricula>();
+
+            Matricula matriculaT = XmlData.Matricula.FirstOrDefault(s => s.MatriculaT != null);
+            foreach (Matricula matricula in matriculaT != null ? matriculaT.MatriculaT : XmlData.Matricula)
+            {
+
+                int anoEscolariedade;
+
+                CandidaturaMatricula oMatricula= null;
+                int idAluno = MunicipioSISOService.TryToLoadAluno(matricula.Aluno.NumNif.ToString(), matricula.Aluno.NumDoc);
+                int numeroProcesso = 0;
+                if (idAluno != 0)
+                {
+                    numeroProcesso = MunicipioSISOService.RetornaNrProcesso(idAluno);
+                    oMatricula = new CandidaturaMatricula();
+                    oMatricula.PreLoad();
+
+                    var escola = matricula.Escola.FirstOrDefault(x => x.Preferencia.ToInt32() == -1);
+
+                    if (escola != null)
+                    {
+                        var escolaAnoP = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, escola.CodEscola);
+                        if (!escolaAnoP.IsNew)
+                        {
+                            oMatricula.CodAgrupamentoAtual = escolaAnoP.Agrup_Id;
+                            oMatricula.CodEscolaAtual = escolaAnoP.Cod_Escola;
+                        }
+                        else
+                        {
+                            var escolaPrivado = new EscolasPrivado_Misi(EscolasPrivado_Misi.Columns.Codigo, escola.CodEscola);
+                            if (!escolaPrivado.IsNew)
+                            {
+                                oMatricula.CodAgrupamentoAtual = Convert.ToInt32(escolaPrivado.Codigo);
+                                oMatricula.CodEscolaAtual = Convert.ToInt32(escolaPrivado.Codigo);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        var agrupEscola = RetornaAgrupamentoEscolaMISI(anoL - 1, idAluno);
+                        oMatricula.CodAgrupamentoAtual = agrupEscola.First().Key;
+                        oMatricula.CodEscolaAtual = agrupEscola.First().Value;
+                    }
+                }
+                if (oMatricula == null)
+                {
+                    oMatricula = new CandidaturaMatricula();
+                    oMatricula.PreLoad();
+                }
+                else
+                {
+                    idsComGuia.Add($"NIF: {oMatricula.numeroDeIdentificacao} // Aluno: {oMatricula.NomeAluno} ");
+                }
+                if (IdMatParaCandidatura.ContainsKey(matricula.IdMatricula))
+                {
+                    oMatricula = IdMatParaCandidatura[matricula.IdMatricula];
+                }
+                else
+                {
+                    IdMatParaCandidatura.Add(matricula.IdMatricula, oMatricula);
+                }
+
+                oMatricula.PKAluno = idAluno;
+                oMatricula.Processo = numeroProcesso;
+                oMatricula.NomeAluno = RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido);
+                oMatricula.CodigoPostalAluno = TrataCodigoPostal(matricula.Aluno.Cp4, matricula.Aluno.Cp3);
+                oMatricula.LocalidadeAluno = matricula.Aluno.LocalPostal;
+                oMatricula.MoradaAluno = matricula.Aluno.Morada;
+                oMatricula.CEI = StringToBool(matricula.Aluno.Pei);
+                oMatricula.numeroDeIdentificacao = matricula.Aluno.NumNif.ToString();
+                oMatricula.DataNascimentoAluno = Convert.ToDateTime(matricula.Aluno.DataNascimento);
+
+                if (matricula.EncarregadoEducacao != null)
+                {
+                    oMatricula.NomeEncEduc = matricula.EncarregadoEducacao.NomeProprio + " " + matricula.EncarregadoEducacao.Apelido;
+                    oMatricula.DocumentoIDEncEduc = matricula.EncarregadoEducacao.NumDoc;
+                    switch (matricula.EncarregadoEducacao.TipoDoc.ToInt32())
+                    {
+                        case 8://"BI"
+                            {
+                                oMatricula.TipoDocIDEncEduc = 5;//BI
+                                break;
+                            }
+                        case 4://"27"
+                            {
+                                oMatricula.TipoDocIDEncEduc = 1;//CCid
+                                break;
+                            }
+                        case 2://"WL4"
+                            {
+                                oMatricula.TipoDocIDEncEduc = 3;//PASSAPORTE
+                                break;
+                            }
+                        default:
+                            {
+                                oMatricula.TipoDocIDEncEduc = 9;//OUTROS
+                                break;
+                            }
+                    }
+                    oMatricula.MoaradaResidenciaEncEduc = matricula.EncarregadoEducacao.MoradaResidencia;
+                    oMatricula.CodigoPostalResidenciaEncEduc = TrataCodigoPostal(matricula.EncarregadoEducacao.Cp4Residencia, matricula.EncarregadoEducacao.Cp3Residencia);
+                    oMatricula.LocalidadeResidenciaEncEduc = matricula.EncarregadoEducacao.LocalPostalResidencia;
+                }
+
+                oMatricula.ImportadaDoPortal = true;
+                oMatricula.AnoLetivo = anoL;
+                oMatricula.idMatriculaDoPortalStr = matricula.IdMatricula;
+                oMatricula.Linhas.Clear();
+
+
+                var escolaColocado = matricula.Escola.FirstOrDefault(e => StringToBool(e.Colocado));
+
+                if (escolaColocado != null)
+                {
+                    CandidaturaEscolas oCandidaturaEscola = new CandidaturaEscolas();
+                    oCandidaturaEscola.Irmaos = StringToBool(escolaColocado.TemIrmaosAFrequentar);
+                    oCandidaturaEscola.NomeEscola = escolaColocado.NomeEscola;
+                    oCandidaturaEscola.CodigoEscola = escolaColocado.CodEscola.ToInt32(0);
+                    Escolas_Misi oEscola = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, oCandidaturaEscola.CodigoEscola);
+                    if (!oEscola.IsNew)
+                    {
+                        oCandidaturaEscola.Agrupamento = oEscola.Agrup_Id;
+                    }
+
+                    if (StringToBool(escolaColocado.FrequentaReligiaoEMoral))
+                    {
+                        oCandidaturaEscola.Opcoes = "Educação Moral e Religiosa";
+                    }
+
+                    oMatricula.Linhas.Add(oCandidaturaEscola);
+                    if (matricula.InformacaoAdicional != null)
+                    {
+                        oMatricula.EscalaoAbonoFamilia = matricula.InformacaoAdicional.EscalaoAbonoFamilia;
+                    }
+
+                    IdMatParaCandidatura[matricula.IdMatricula] = oMatricula;
+
+                    oMatricula.PaisMenoresEEstudantes = StringToBool(matricula.Aluno.FilhoPaisMenores);
+
+                    bool isProfissional = IsProfissional(escolaColocado);
+                    bool isCEF = IsCEF(escolaColocado);
+                    bool isPIEF = IsPIEF(escolaColocado);
+
+                    anoEscolariedade = RetornaAno(matricula, escolaColocado, isProfissional, isCEF, isPIEF);
+
+                    oMatricula.Linhas.ForEach(e => e.Ano = anoEscolariedade);
+                    Tuple<int, string> oAno = MunicipioSISOService.AnosCurriculares().FirstOrDefault(x => x.Item1 == anoEscolariedade);
+
+                    if (oAno != null)
+                    {
+                        oMatricula.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
+                    }
+
+                    if (!isProfissional && !isCEF && !isPIEF && !anoEscolariedade.IsIn(new[] { 14, 15, 16 }))
+                    {
+                        List<Tuple<int, string>> listaCursos = MunicipioSISOService.CursosPorAno(anoEscolariedade);
+
+                        Tuple<int, string> oCurso = listaCursos[0];
+
+                        oMatricula.Linhas.ForEach(e => e.CodigoCurso = oCurso.Item1);
+                        oMatricula.Linhas.ForEach(e => e.Curso = oCurso.Item2);
+                    }
+
+                    string parentescoEE = matricula.Aluno.TipoRelacaoEE;
+                    oMatricula.ParentescoEncEdu = GetParentesco(oMatricula.ParentescoEncEdu, parentescoEE);
+
+                    oMatricula.NomeCurso = escolaColocado.Curso;
+                    oMatricula.DataValidadeDocIdentAluno = matricula.Aluno.DataValidadeDoc;
+                }
+            }
+
+            LogIdsNaoImportados();
+            if (idsComGuia.Count > 0)
+            {
+                Log.Add("");
+                Log.Add("Candidaturas que foram atualizadas.");
+                Log.AddRange(idsComGuia);
+            }
+        }
+
+        private bool StringToBool(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return false;
+            }
+            return value.ToLower().IsIn(new[] { "true", "s", "1", "sim" });
+        }
+        private int GetParentesco(int valorXML, string valorCSV)
+        {
+            if (string.IsNullOrEmpty(valorCSV))
+            {
+                valorCSV = "";
+            }
+            var valorTratado = valorCSV.Trim().ToLower();
+            if (valorTratado == "pai")
+            {
+                return (int)Parentesco.Pai;
+            }
+            else if (valorTratado == "mãe" || valorTratado.StartsWith("m"))
+            {
+                return (int)Parentesco.Mae;
+            }
+            else if (valorTratado == "avô" || valorTratado.StartsWith("avô"))
+            {
+                return (int)Parentesco.Avo;
+            }
+            else if (valorTratado == "avó" || valorTratado.StartsWith("avó"))
+            {
+                return (int)Parentesco.Aova;
+            }
+            else if (valorTratado == "tio")
+            {
+                return (int)Parentesco.Tio;
+            }
+            else if (valorTratado == "tia")
+            {
+                return (int)Parentesco.Tia;
+            }
+            else if (valorTratado == "irmão")
+            {
+                return (int)Parentesco.Irmao;
+            }
+            else if (valorTratado == "irmã")
+            {
+                return (int)Parentesco.Irma;
+            }
+            else if (valorTratado == "próprio" || valorTratado.StartsWith("pr"))
+            {
+                return (int)Parentesco.Proprio;
+            }
+            else if (valorTratado == "tutor")
+            {
+                return (int)Parentesco.Tutor;
+            }
+            else if (valorTratado == "outro")
+            {
+                return (int)Parentesco.Outro;
+            }
+
+            //confirmar se tem algum erro de encoding
+            var newValorTratado = Encoding.UTF8.GetString(Encoding.Default.GetBytes(valorCSV)).Trim().ToLower();
+            if (newValorTratado == "avô")
+            {
+                return (int)Parentesco.Avo;
+            }
+            else if (newValorTratado == "avó")
+            {
+                return (int)Parentesco.Aova;
+            }
+            else if (newValorTratado == "irmão")
+            {
+                return (int)Parentesco.Irmao;
+            }
+            else if (newValorTratado == "irmã")
+            {
+                return (int)Parentesco.Irma;
+            }
+            return valorXML;
+        }
+
+        private void LogIdsNaoImportados()
+        {
+            if (!idsNaoImportados.Any())
+            {
+                return;
+            }
+            Log.Add("");
+            Log.Add("Candidaturas que não foram importadas porque não foi possível detectar o ano da matricula.");
+            Matricula matriculaT = XmlData.Matricula.FirstOrDefault(s => s.MatriculaT != null);
+
+            foreach (var matricula in matriculaT != null ? matriculaT.MatriculaT.Where(x => x.IdMatricula.IsIn(idsNaoImportados)).ToList<Matricula>() : XmlData.Matricula.Where(x => x.IdMatricula.IsIn(idsNaoImportados)).ToList())
+            {
+                var nomeAluno = RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido);
+                Log.Add($"NIF: {matricula.Aluno.NumNif} // Aluno: {nomeAluno} ");
+            }
+        }
+
+        public List<CandidaturaMatricula> MatriculasGeradas()
+        {
+            return IdMatParaCandidatura.Values.ToList();
+        }
+
+        public Dictionary<int, int> RetornaAgrupamentoEscolaMISI(int anoLetivo, int pkAluno)
+        {
+            Dictionary<int, int> dicRetorno = new Dictionary<int, int>();
+            DataTable selectMatriculaAtiva = InovarDal.DALENSINOBASICO.DB.Select(Turma.Columns.Fk_Escola)
+                .From(InovarDal.DALENSINOBASICO.Matricula.Schema)
+                .InnerJoin(Turma.Pk_TurmaColumn, InovarDal.DALENSINOBASICO.Matricula.Fk_TurmaColumn)
+                .Where(Turma.Columns.AnoLectivo).IsEqualTo(anoLetivo)
+                .And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_Aluno).IsEqualTo(pkAluno)
+                .And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_SituacaoDaMatricula).IsNotEqualTo(3)
+                .ExecuteDataSet().Tables[0];
+            int idEscola = 0;
+            if (selectMatriculaAtiva.Rows.Count > 0)
+            {
+                idEscola = Convert.ToInt32(selectMatriculaAtiva.Rows[0][0]);
+            }
+            EscolasAgrupamento oEscolaAgrupamento = new EscolasAgrupamento(idEscola);
+            if (!oEscolaAgrupamento.IsNew)
+            {
+                Escolas_Misi oEscolasMisi = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, oEscolaAgrupamento.CodigoEscolaMISI);
+                if (!oEscolasMisi.IsNew)
+                {
+                    dicRetorno.Add(oEscolasMisi.Agrup_Id, oEscolasMisi.Cod_Escola);
+                    return dicRetorno;
+                }
+            }
+            dicRetorno.Add(0, 0);
+            return dicRetorno;
+        }
+
+        private bool IsProfissional(Escola escolaColocado)
+        {
+            if (escolaColocado == null)
+            {
+                return false;
+            }
+            return escolaColocado.ModalidadeEnsino.ToLower() == "cursos profissionais";
+        }
+
+        private bool IsCEF(Escola escolaColocado)
+        {
+            if (escolaColocado == null)
+            {
+                return false;
+            }
+            return escolaColocado.AnoEscolaridade.ToLower().StartsWith("t");
+        }
+
+        private bool IsPIEF(Escola escolaColocado)
+        {
+            if (escolaColocado == null)
+            {
+                return false;
+            }
+            return escolaColocado.ModalidadeEnsino.ToLower() == "programa integrado de educação e formação";
+
+        }
+
+        private int RetornaAno(Matricula mat, Escola escolaColocado, bool isProfissional, bool isCEF, bool isPIEF)
+        {
+
+            if (escolaColocado == null)
+            {
+                return 0;
+            }
+
+            if (isProfissional)
+            {
+                return _idAnoProfissional;
+            }
+
+            if (isCEF)
+            {
+                return _idAnoCEF;
+            }
+
+            if (isPIEF)
+            {
+                return _idAnoPIEF;
+            }
+
+            if (string.IsNullOrWhiteSpace(escolaColocado.AnoEscolaridade) || escolaColocado.AnoEscolaridade.ToUpper() == "PRESC")
+            {
+                if (mat.AnoAnterior != null && mat.AnoAnterior.NivelEnsino.ToLower() == "pré-escolar")
+                {
+                    return 2;
+                }
+
+                return 1;
+            }
+
+            int anoI;
+            int.TryParse(escolaColocado.AnoEscolaridade, out anoI);
+            if (anoI == 1)
+            {
+                return 5;
+            }
+
+            if (anoI == 2)
+            {
+                return 6;
+            }
+
+            if (anoI == 3)
+            {
+                return 7;
+            }
+
+            if (anoI == 4)
+            {
+                return 8;
+            }
+
+            if (anoI == 5)
+            {
+                return 9;
+            }
+
+            if (anoI == 6)
+            {
+                return 10;
+            }
+
+            if (anoI == 7)
+            {
+                return 11;
+            }
+
+            if (anoI == 8)
+            {
+                return 12;
+            }
+
+            if (anoI == 9)
+            {
+                return 13;
+            }
+            if (anoI == 10)
+            {
+                return 14;
+            }
+
+            if (anoI == 11)
+            {
+                return 15;
+            }
+
+            if (anoI == 12)
+            {
+                return 16;
+            }
+
+            return 0;
+        }
+
+        private string RemoveEspacosDuplicados(string frase)
+        {
+            return String.Join(" ", frase.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        private string TrataCodigoPostal(string cp4, string cp3)
+        {
+            string cpTratado = "";
+            if (cp4 != null)
+            {
+                int cp4Int = 0;
+                int.TryParse(cp4, out cp4Int);
+                cpTratado = cp4Int > 0 ? cp4 : "0000";
+            }
+            else
+            {
+                cpTratado = "0000";
+            }
+            if (cp3 != null)
+            {
+                int cp4Int = 0;
+                int.TryParse(cp3.PadLeft(3, '0'), out cp4Int);
+                cpTratado = cpTratado + "-" + (cp4Int > 0 ? cp3.PadLeft(3, '0') : "000");
+            }
+            else
+            {
+                cpTratado = cpTratado + "-" + "000";
+            }
+
+            return cpTratado;
+        }
+
+        private class CSVData
+        {
+            public int IdMatricula { get; set; }
+            public string AnoEscolariedade { get; set; }
+            public string DadosAnoAnterior { get; set; }
+            public bool PaisMenores { get; set; }
+            public string ParentescoEE { get; set; }
+            public bool IsProfissional { get; set; }
+            public string NomeCurso { get; set; }
+            public string DataValidadeDocAluno { get; set; }
+
+            public CSVData(int id, string anoEsc, string anoAnterior, bool paisMenores, string parentescoEE, bool isProfissional, string nomeCurso, string dataValidadeDocAluno)
+            {
+                IdMatricula = id;
+                AnoEscolariedade = anoEsc;
+                DadosAnoAnterior = anoAnterior;
+                PaisMenores = paisMenores;
+                ParentescoEE = parentescoEE;
+                IsProfissional = isProfissional;
+                NomeCurso = nomeCurso;
+                DataValidadeDocAluno = dataValidadeDocAluno;
+            }
+        }
+    }
+}
