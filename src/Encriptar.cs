@@ -1,4 +1,4 @@
-using GalmelioMais.Core;
+using InovarMais.Core;
 namespace AlvaBex
 {
 	using System;
@@ -49,7 +49,7 @@ namespace AlvaBex
 					return;
 				}
 
-				string connString = SQL.GetConnectionString(GalmelioMais.Core.Shared.BdItem.SisoDB);
+				string connString = SQL.GetConnectionString(InovarMais.Core.Shared.BdItem.SisoDB);
 				SisoDb.Sql2005.Sql2005ConnectionInfo connInfo = new SisoDb.Sql2005.Sql2005ConnectionInfo(connString);
 
 				Connection = new SisoDb.Sql2005.Sql2005DbFactory().CreateDatabase(connInfo, null);
@@ -70,6 +70,11 @@ namespace AlvaBex
 		}
 
 		public static bool IsIn<T>(this T value, IEnumerable<T> list)
+		{
+			return list.Contains(value);
+		}
+
+		public static bool IsIn<T>(this T value, params T[] list)
 		{
 			return list.Contains(value);
 		}

@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+namespace ProxyXML2019;
 
 [System.SerializableAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
@@ -54,7 +55,7 @@ public class Matricula {
     }
 
     [System.Xml.Serialization.XmlElementAttribute("Escola")]
-    public MatriculaEscola[] Escola {
+    public Escola[] Escola {
         get;
         set;
     }
@@ -683,7 +684,7 @@ public class MatriculaMae {
 [System.SerializableAttribute()]
 [System.ComponentModel.DesignerCategoryAttribute("code")]
 [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
-public class MatriculaEscola {
+public class Escola {
     public int Preferencia {
         get;
         set;

@@ -1,12 +1,7 @@
-using LorroTix.DALCentralMatriculas;
-using LorroTix.DALENSINOBASICO;
-using LorroTix.DALFINANCAS;
-using LorroTix.DALIDENT;
-using LorroTix.DALMISI;
+using InovarDal.DALENSINOBASICO;
+using InovarDal.DALIDENT;
+using InovarDal.DALMISI;
 using AlvaBex.CentralCandidaturas;
-using AlvaBex.UnidadeOrganica;
-using AlvaBex.Globais;
-using MilaLia.Core.Extensions.Utils;
 using SubSonic;
 using System;
 using System.Collections.Generic;
@@ -14,11 +9,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using MilaLia.Core.Extensions.Db;
-using MilaLia.Core.Extensions.Collections;
-using AlvaBex.GestaoDePessoas;
+using InovarMais.Core.Extensions.Collections;
 using System.Dynamic;
-using Db = MilaLia.Core.Extensions.Db;
 using System.Xml.Serialization;
 
 using static AlvaBex.CentralCandidaturas.MunicipioSISOService;
@@ -391,12 +383,12 @@ namespace AlvaBex.CentralMatriculas
             Dictionary<int, int> dicRes = new Dictionary<int, int>();
 
             DataTable dt =
-                                LorroTix.DALENSINOBASICO.DB.Select(LorroTix.DALENSINOBASICO.Turma.Columns.Fk_Escola)
-                                    .From(LorroTix.DALENSINOBASICO.Matricula.Schema)
-                                    .InnerJoin(LorroTix.DALENSINOBASICO.Turma.Pk_TurmaColumn, LorroTix.DALENSINOBASICO.Matricula.Fk_TurmaColumn)
-                                    .Where(LorroTix.DALENSINOBASICO.Turma.Columns.AnoLectivo).IsEqualTo(anoLetivo)
-                                    .And(LorroTix.DALENSINOBASICO.Matricula.Columns.Fk_Aluno).IsEqualTo(pkAluno)
-                                    .And(LorroTix.DALENSINOBASICO.Matricula.Columns.Fk_SituacaoDaMatricula).IsNotEqualTo(3) //diferente de anulada
+                                InovarDal.DALENSINOBASICO.DB.Select(InovarDal.DALENSINOBASICO.Turma.Columns.Fk_Escola)
+                                    .From(InovarDal.DALENSINOBASICO.Matricula.Schema)
+                                    .InnerJoin(InovarDal.DALENSINOBASICO.Turma.Pk_TurmaColumn, InovarDal.DALENSINOBASICO.Matricula.Fk_TurmaColumn)
+                                    .Where(InovarDal.DALENSINOBASICO.Turma.Columns.AnoLectivo).IsEqualTo(anoLetivo)
+                                    .And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_Aluno).IsEqualTo(pkAluno)
+                                    .And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_SituacaoDaMatricula).IsNotEqualTo(3) //diferente de anulada
                                 .ExecuteDataSet().Tables[0];
 
             int codEscolaAtual = 0;

@@ -516,7 +516,7 @@ namespace AlvaBex.CentralMatriculas
         {
             var retorno = new Dictionary<int, int>();
 
-            var dtCodEscola = DB.Select(Turma.Columns.Fk_Escola)
+            var dtCodEscola = InovarDal.DALENSINOBASICO.DB.Select(Turma.Columns.Fk_Escola)
                 .From(Matricula.Schema)
                 .InnerJoin(Turma.Pk_TurmaColumn, Matricula.Fk_TurmaColumn)
                 .Where(Turma.Columns.AnoLectivo).IsEqualTo(anoLetivo)

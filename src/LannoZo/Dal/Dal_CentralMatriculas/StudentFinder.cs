@@ -28,7 +28,7 @@ namespace AlvaBex.CentralMatriculas
             List<int> listNIFs = listaNIFeBi.Select(x => x.NIF).ToList();
             listNIFs.RemoveAll(x => x == 0);
             if(!listNIFs.Any()) { listNIFs.Add(-1); }
-            DataTable tableAlunosNIF = DB.Select(IdentAluno.Columns.Pk_IdentAluno, IdentAluno.Columns.NumeroProcesso, IdentAluno.Columns.NFiscal)
+            DataTable tableAlunosNIF = InovarDal.DALIDENT.DB.Select(IdentAluno.Columns.Pk_IdentAluno, IdentAluno.Columns.NumeroProcesso, IdentAluno.Columns.NFiscal)
                 .From(IdentAluno.Schema)
                 .Where(IdentAluno.Columns.NFiscal).In(listNIFs).ExecuteDataSet()
                 .Tables[0];
@@ -36,7 +36,7 @@ namespace AlvaBex.CentralMatriculas
             List<string> listBis = listaNIFeBi.Select(x => x.BI).ToList();
             listBis.RemoveAll(x => x == null || x.Trim() == "");
             if(!listBis.Any()) { listBis.Add("SOPARANAOREBENTAR"); }
-            DataTable tableAlunosBi = DB.Select(IdentAluno.Columns.Pk_IdentAluno, IdentAluno.Columns.NumeroProcesso, IdentAluno.Columns.OutroDocIdent)
+            DataTable tableAlunosBi = InovarDal.DALIDENT.DB.Select(IdentAluno.Columns.Pk_IdentAluno, IdentAluno.Columns.NumeroProcesso, IdentAluno.Columns.OutroDocIdent)
                 .From(IdentAluno.Schema)
                 .Where(IdentAluno.Columns.OutroDocIdent).In(listBis).ExecuteDataSet()
                 .Tables[0];
@@ -45,7 +45,7 @@ namespace AlvaBex.CentralMatriculas
             listBiNumeroRequisitado.RemoveAll(x => x == null || x.Trim() == "");
             if (!listBiNumeroRequisitado.Any()) { listBiNumeroRequisitado.Add("SOPARANAOREBENTAR"); }
             DataTable tableAlunosBi8Digitos = SQL.Q(sqlBD: Shared.BdItem.Inovar, sqlQuery:
-                DB.Select(IdentAluno.Columns.Pk_IdentAluno, IdentAluno.Columns.NumeroProcesso, "LEFT(" + IdentAluno.Columns.OutroDocIdent + ", 8) OutroDocIdent").From(IdentAluno.Schema).BuildSqlStatement() +
+                InovarDal.DALIDENT.DB.Select(IdentAluno.Columns.Pk_IdentAluno, IdentAluno.Columns.NumeroProcesso, "LEFT(" + IdentAluno.Columns.OutroDocIdent + ", 8) OutroDocIdent").From(IdentAluno.Schema).BuildSqlStatement() +
                 " Where "+ string.Join(" or ", listBiNumeroRequisitado.Select(x => IdentAluno.Columns.OutroDocIdent + " like '" + x.Replace("'", "''") + "%'")));
 
             foreach (DataRow r in tableAlunosNIF.Rows) {resultado.Add(new NIFeBi() { NIF = r.Try(IdentAluno.Columns.NFiscal, 0), IdAluno = r.Try(IdentAluno.Columns.Pk_IdentAluno, 0), Processo = r.Try(IdentAluno.Columns.NumeroProcesso, 0) });}

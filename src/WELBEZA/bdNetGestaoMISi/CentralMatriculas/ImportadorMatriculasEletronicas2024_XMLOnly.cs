@@ -3,7 +3,7 @@ using InovarDal.DALIDENT;
 using InovarDal.DALMISI;
 using InovarMais.Core.Extensions.Collections;
 using AlvaBex.CentralCandidaturas;
-using AlvaBex.CentralMatriculas.ProxyXML2024;
+using static AlvaBex.CentralMatriculas.ProxyXML2024;
 using SubSonic;
 using System;
 using System.Collections.Generic;
@@ -265,66 +265,66 @@ namespace AlvaBex.CentralMatriculas
             var valorTratado = valorCSV.Trim().ToLower();
             if (valorTratado == "pai")
             {
-                return (int)Parentesco.Pai;
+                return (int)TipoParentesco.Pai;
             }
             else if (valorTratado == "mãe" || valorTratado.StartsWith("m"))
             {
-                return (int)Parentesco.Mae;
+                return (int)TipoParentesco.Mae;
             }
             else if (valorTratado == "avô" || valorTratado.StartsWith("avô"))
             {
-                return (int)Parentesco.Avo;
+                return (int)TipoParentesco.Avo;
             }
             else if (valorTratado == "avó" || valorTratado.StartsWith("avó"))
             {
-                return (int)Parentesco.Aova;
+                return (int)TipoParentesco.AvoFeminino;
             }
             else if (valorTratado == "tio")
             {
-                return (int)Parentesco.Tio;
+                return (int)TipoParentesco.Tio;
             }
             else if (valorTratado == "tia")
             {
-                return (int)Parentesco.Tia;
+                return (int)TipoParentesco.Tia;
             }
             else if (valorTratado == "irmão")
             {
-                return (int)Parentesco.Irmao;
+                return (int)TipoParentesco.Irmao;
             }
             else if (valorTratado == "irmã")
             {
-                return (int)Parentesco.Irma;
+                return (int)TipoParentesco.Irma;
             }
             else if (valorTratado == "próprio" || valorTratado.StartsWith("pr"))
             {
-                return (int)Parentesco.Proprio;
+                return (int)TipoParentesco.ProprioInteressado;
             }
             else if (valorTratado == "tutor")
             {
-                return (int)Parentesco.Tutor;
+                return (int)TipoParentesco.Tutor;
             }
             else if (valorTratado == "outro")
             {
-                return (int)Parentesco.Outro;
+                return (int)TipoParentesco.Outro;
             }
 
             //confirmar se tem algum erro de encoding
             var newValorTratado = Encoding.UTF8.GetString(Encoding.Default.GetBytes(valorCSV)).Trim().ToLower();
             if (newValorTratado == "avô")
             {
-                return (int)Parentesco.Avo;
+                return (int)TipoParentesco.Avo;
             }
             else if (newValorTratado == "avó")
             {
-                return (int)Parentesco.Aova;
+                return (int)TipoParentesco.AvoFeminino;
             }
             else if (newValorTratado == "irmão")
             {
-                return (int)Parentesco.Irmao;
+                return (int)TipoParentesco.Irmao;
             }
             else if (newValorTratado == "irmã")
             {
-                return (int)Parentesco.Irma;
+                return (int)TipoParentesco.Irma;
             }
             return valorXML;
         }

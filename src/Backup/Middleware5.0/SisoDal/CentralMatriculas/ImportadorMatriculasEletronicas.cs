@@ -2,7 +2,7 @@ using InovarDal.DALENSINOBASICO;
 using InovarDal.DALIDENT;
 using InovarDal.DALMISI;
 using InovarMais.Core.Extensions.Collections;
-using InovarMais.Core.Model.Data;
+using ProxyXML2019;
 using AlvaBex.CentralCandidaturas;
 using Microsoft.VisualBasic.FileIO;
 using SubSonic;
@@ -280,7 +280,7 @@ namespace AlvaBex.CentralMatriculas
         public Dictionary<int, int> RetornaAgrupamentoEscolaMISI(int anoLetivo, int pkAluno)
         {
             Dictionary<int, int> dicioEscola = new Dictionary<int, int>();
-            DataTable dtEscolaAgrupamento = DB.Select(new string[] { Turma.Columns.Fk_Escola }).From(InovarDal.DALENSINOBASICO.Matricula.Schema).
+            DataTable dtEscolaAgrupamento = InovarDal.DALENSINOBASICO.DB.Select(new string[] { Turma.Columns.Fk_Escola }).From(InovarDal.DALENSINOBASICO.Matricula.Schema).
                 InnerJoin(Turma.Pk_TurmaColumn,InovarDal.DALENSINOBASICO.Matricula.Fk_TurmaColumn).
                 Where(Turma.Columns.AnoLectivo).IsEqualTo(anoLetivo).
                 And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_Aluno).IsEqualTo(pkAluno).

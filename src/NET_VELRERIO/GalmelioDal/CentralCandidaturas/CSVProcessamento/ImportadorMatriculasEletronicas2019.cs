@@ -6,12 +6,12 @@ using System.IO;
 using System.Xml.Serialization;
 using ProxyXML2019;
 using Microsoft.VisualBasic.FileIO;
-using GalmelioDal.DALIDENT;
-using GalmelioDal.DALENSINOBASICO;
-using GalmelioDal.DALMISI;
+using InovarDal.DALIDENT;
+using InovarDal.DALENSINOBASICO;
+using InovarDal.DALMISI;
 using AlvaBex;
 using AlvaBex.CentralCandidaturas;
-using GalmelioMais.Core.Extensions.Collections;
+using InovarMais.Core.Extensions.Collections;
 
 namespace AlvaBex.CentralMatriculas
 {
@@ -466,12 +466,12 @@ namespace AlvaBex.CentralMatriculas
         {
             Dictionary<int, int> retorno = new Dictionary<int, int>();
 
-            var matricula = GalmelioDal.DALENSINOBASICO.DB.Select(Turma.Columns.Fk_Escola)                
-                .From(GalmelioDal.DALENSINOBASICO.Matricula.Schema)
-                .InnerJoin(Turma.Pk_TurmaColumn, GalmelioDal.DALENSINOBASICO.Matricula.Fk_TurmaColumn)
+            var matricula = InovarDal.DALENSINOBASICO.DB.Select(Turma.Columns.Fk_Escola)                
+                .From(InovarDal.DALENSINOBASICO.Matricula.Schema)
+                .InnerJoin(Turma.Pk_TurmaColumn, InovarDal.DALENSINOBASICO.Matricula.Fk_TurmaColumn)
                 .Where(Turma.Columns.AnoLectivo).IsEqualTo(anoLetivo)
-                .And(GalmelioDal.DALENSINOBASICO.Matricula.Columns.Fk_Aluno).IsEqualTo(pkAluno)
-                .And(GalmelioDal.DALENSINOBASICO.Matricula.Columns.Fk_SituacaoDaMatricula).IsNotEqualTo(3) //Anuladas
+                .And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_Aluno).IsEqualTo(pkAluno)
+                .And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_SituacaoDaMatricula).IsNotEqualTo(3) //Anuladas
                 .ExecuteDataSet().Tables[0];
 
             int pkEscolaIdent = 0;

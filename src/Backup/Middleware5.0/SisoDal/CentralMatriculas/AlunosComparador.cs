@@ -1,0 +1,6 @@
+namespace AlvaBex.CentralMatriculas
+{
+    public class AlunosComparador
+    {
+    }
+}
