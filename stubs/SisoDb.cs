@@ -34,6 +34,7 @@ namespace SisoDb
     internal class BaseDados : ISisoDatabase, IMaintenance, ISession
     {
         private readonly string connString;
+        private readonly HashSet<string> tabelasCriadas = new HashSet<string>();
 
         internal BaseDados(string connectionString)
         {
@@ -89,7 +90,11 @@ namespace SisoDb
         private string Tabela<T>()
         {
             string nome = "siso_" + typeof(T).Name.ToLowerInvariant();
-            Executar("CREATE TABLE IF NOT EXISTS " + nome + " (id serial PRIMARY KEY, json text NOT NULL)");
+            if (!tabelasCriadas.Contains(nome))
+            {
+                Executar("CREATE TABLE IF NOT EXISTS " + nome + " (id serial PRIMARY KEY, json text NOT NULL)");
+                tabelasCriadas.Add(nome);
+            }
             return nome;
         }
 
