@@ -34,7 +34,12 @@ namespace InovarMais.Core
         /// <summary>Runs sqlQuery, whose parameters are @p0, @p1... in the order of parametros.</summary>
         internal static DataTable Executar(Shared.BdItem sqlBD, string sqlQuery, IList<object> parametros)
         {
-            using (var conn = new NpgsqlConnection(GetConnectionString(sqlBD)))
+            return Executar(GetConnectionString(sqlBD), sqlQuery, parametros);
+        }
+
+        internal static DataTable Executar(string connString, string sqlQuery, IList<object> parametros)
+        {
+            using (var conn = new NpgsqlConnection(connString))
             using (var cmd = new NpgsqlCommand(sqlQuery, conn))
             {
                 for (int i = 0; i < parametros.Count; i++)

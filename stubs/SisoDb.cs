@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text.Json;
-using Npgsql;
 using SisoDb.Linq;
 
 namespace SisoDb
@@ -100,21 +99,7 @@ namespace SisoDb
 
         private DataTable Executar(string sql, params object[] parametros)
         {
-            using (var conn = new NpgsqlConnection(connString))
-            using (var cmd = new NpgsqlCommand(sql, conn))
-            {
-                for (int i = 0; i < parametros.Length; i++)
-                {
-                    cmd.Parameters.AddWithValue("p" + i, parametros[i]);
-                }
-                conn.Open();
-                var table = new DataTable();
-                using (var reader = cmd.ExecuteReader())
-                {
-                    table.Load(reader);
-                }
-                return table;
-            }
+            return InovarMais.Core.SQL.Executar(connString, sql, parametros);
         }
 
         private class Documentos<T> : List<T>, ISisoQueryable<T> { }
