@@ -42,7 +42,7 @@ namespace CentralMatriculas.Tests
             }, Resumos(geradas));
             Assert.Equal(new[] { true, false, false }, geradas.Select(c => c.PaisMenoresEEstudantes));
             Assert.Equal(new[] { "Rua A Nº 3", "1", "2" }, new[] { geradas[0].MoradaAluno, geradas[0].idMatriculaDoPortal.ToString(), geradas[1].EscalaoAbonoFamilia });
-            Assert.Equal(new[] { "", NaoImportadas, "NIF: 111 // Aluno: Zé Ninguém ", "", Atualizadas, "NIF:  // Aluno:  ", "NIF:  // Aluno:  " }, importador.Log);
+            Assert.Equal(new[] { "", NaoImportadas, "NIF: 111 // Aluno: Zé Ninguém ", "", Atualizadas, "NIF: 251234567 // Aluno: Maria Costa ", "NIF: 262345678 // Aluno: João Silva " }, importador.Log);
         }
 
         [Fact]
@@ -62,7 +62,7 @@ namespace CentralMatriculas.Tests
                 C + "1|2024|True > 170001|170000|1|Ensino Pré-Escolar, inscrição|480|"
             }, Resumos(geradas));
             Assert.Equal(new[] { "2030-01-01", "Técnico de Multimédia" }, new[] { geradas[0].DataValidadeDocIdentAluno, geradas[1].NomeCurso });
-            Assert.Equal(new[] { "", Atualizadas, "NIF:  // Aluno:  ", "NIF:  // Aluno:  " }, importador.Log);
+            Assert.Equal(new[] { "", Atualizadas, "NIF: 251234567 // Aluno: Maria Costa ", "NIF: 262345678 // Aluno: João Silva " }, importador.Log);
         }
 
         [Fact]
@@ -82,7 +82,7 @@ namespace CentralMatriculas.Tests
                 B + "4|2024|True > 170002|170000|11|7.º Ano, Ensino Básico|277|",
                 C + "0|2024|True > 170001|170000|2|Ensino Pré-Escolar, renovação|480|"
             }, Resumos(importador.MatriculasGeradas()));
-            Assert.Equal(new[] { "", Atualizadas, "NIF:  // Aluno:  ", "NIF:  // Aluno:  " }, importador.Log);
+            Assert.Equal(new[] { "", Atualizadas, "NIF: 251234567 // Aluno: Maria Costa ", "NIF: 262345678 // Aluno: João Silva " }, importador.Log);
         }
 
         [Fact]
@@ -104,7 +104,7 @@ namespace CentralMatriculas.Tests
                 C + "0|2024|True > 170001|170000|2|Ensino Pré-Escolar, renovação|480|"
             }, Resumos(geradas));
             Assert.Equal(new[] { "Técnico de Multimédia", "2030-01-01" }, new[] { geradas[1].NomeCurso, geradas[2].DataValidadeDocIdentAluno });
-            Assert.Equal(new[] { "", Atualizadas, "NIF:  // Aluno:  ", "NIF:  // Aluno:  " }, importador.Log);
+            Assert.Equal(new[] { "", Atualizadas, "NIF: 251234567 // Aluno: Maria Costa ", "NIF: 262345678 // Aluno: João Silva " }, importador.Log);
         }
 
         [Fact]
@@ -125,7 +125,7 @@ namespace CentralMatriculas.Tests
                 C + "0|2024|True > 170001|170000|1|Ensino Pré-Escolar, inscrição|480|"
             }, Resumos(geradas));
             Assert.Equal(new[] { "M-301", "M-302", "M-303" }, geradas.Select(c => c.idMatriculaDoPortalStr));
-            Assert.Equal(new[] { "", Atualizadas, "NIF:  // Aluno:  ", "NIF:  // Aluno:  " }, importador.Log);
+            Assert.Equal(new[] { "", Atualizadas, "NIF: 251234567 // Aluno: Maria Costa ", "NIF: 262345678 // Aluno: João Silva " }, importador.Log);
         }
 
         [Fact]
@@ -141,6 +141,20 @@ namespace CentralMatriculas.Tests
             Assert.Equal(new[] { "M-401", "M-402", "M-403" }, importador.MatriculasGeradas().Select(c => c.idMatriculaDoPortalStr));
             Assert.Equal(new[] { "7|700|0|0", "8|800|170000|170002", "0|0|0|0" },
                 importador.MatriculasGeradas().Select(c => string.Join("|", c.PKAluno, c.Processo, c.CodAgrupamentoAtual, c.CodEscolaAtual)));
+        }
+
+        [Fact]
+        public void AlunoEncontradoPeloCartaoDeCidadaoNaoSePerdePorUmNifDesconhecido()
+        {
+            Bd.Inovar("INSERT INTO IdentAluno VALUES (1002, 502, NULL, '22222222')");
+            Bd.Inovar("INSERT INTO Matricula VALUES (10, 1002, 1)");
+            string xml = Xml2020(Matricula2020("M-501", "Rui", "Lopes", "222222220", "222222224ZX7", 8, "Pai", Escola2020(1, true, "170001")));
+            var importador = new ImportadorMatriculasEletronicas2024_XMLOnly(2024, Bd.Ficheiro(xml), 14, 13, 12);
+            importador.FicheirosSincronizados();
+            importador.ProcessarDados();
+
+            Candidatura gerada = importador.MatriculasGeradas().Single();
+            Assert.Equal("1002|502|170000|170002", string.Join("|", gerada.PKAluno, gerada.Processo, gerada.CodAgrupamentoAtual, gerada.CodEscolaAtual));
         }
 
         static CandidaturaEscolas Linha(IEnumerable<Candidatura> geradas)

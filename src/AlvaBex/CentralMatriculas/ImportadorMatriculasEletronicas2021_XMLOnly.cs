@@ -132,7 +132,7 @@ namespace AlvaBex.CentralMatriculas
                 }
                 else
                 {
-                    itemResultado.Add(String.Format("NIF: {0} // Aluno: {1} ", cand.numeroDeIdentificacao, cand.NomeAluno));
+                    itemResultado.Add(String.Format("NIF: {0} // Aluno: {1} ", matCurrent.Aluno.NumNif, RemoveEspacosDuplicados(matCurrent.Aluno.NomeProprio + " " + matCurrent.Aluno.Apelido)));
                 }
 
 

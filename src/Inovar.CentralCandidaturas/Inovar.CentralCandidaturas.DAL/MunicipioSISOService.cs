@@ -575,7 +575,7 @@ namespace AlvaBex.CentralCandidaturas
             {
                 nif = "";
             }
-            if (aluno == null || aluno.IsNew)
+            if (pkAluno == 0 && (aluno == null || aluno.IsNew))
             {
                 if (!string.IsNullOrWhiteSpace(nif))
                 {

@@ -268,7 +268,7 @@ namespace AlvaBex.CentralMatriculas
                 }
                 else
                 {
-                    logProcessaCandidatura.Add($"NIF: {oCandidatura.numeroDeIdentificacao} // Aluno: {oCandidatura.NomeAluno} ");
+                    logProcessaCandidatura.Add($"NIF: {matricula.Aluno.NumNif} // Aluno: {RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido)} ");
                 }
 
                 if (IdMatParaCandidatura.ContainsKey(matricula.IdMatricula))

@@ -119,7 +119,7 @@ namespace AlvaBex.CentralMatriculas
                 }
                 else
                 {
-                    idsComGuia.Add($"NIF: {oMatricula.numeroDeIdentificacao} // Aluno: {oMatricula.NomeAluno} ");
+                    idsComGuia.Add($"NIF: {matricula.Aluno.NumNif} // Aluno: {RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido)} ");
                 }
                 if (IdMatParaCandidatura.ContainsKey(matricula.IdMatricula))
                 {

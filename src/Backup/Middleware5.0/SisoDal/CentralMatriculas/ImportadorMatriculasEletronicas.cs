@@ -123,7 +123,7 @@ namespace AlvaBex.CentralMatriculas
                 }
                 else
                 {
-                    avisoCandidaturaAtualizadas.Add(String.Format("NIF: {0} // Aluno: {1} ", candAtualizar.numeroDeIdentificacao,candAtualizar.NomeAluno));
+                    avisoCandidaturaAtualizadas.Add(String.Format("NIF: {0} // Aluno: {1} ", m.Aluno.NumNif, RemoveEspacosDuplicados(m.Aluno.NomeProprio + " " + m.Aluno.Apelido)));
                 }
                 if (IdMatParaCandidatura.ContainsKey(m.IdMatricula))
                 {

@@ -239,7 +239,7 @@ namespace AlvaBex.CentralMatriculas
                 }
                 else
                 {
-                    logs.Add(String.Format("NIF: {0} // Aluno: {1} ", candidatura.numeroDeIdentificacao, candidatura.NomeAluno));
+                    logs.Add(String.Format("NIF: {0} // Aluno: {1} ", m1.Aluno.NumNif, RemoveEspacosDuplicados(m1.Aluno.NomeProprio + " " + m1.Aluno.Apelido)));
                 }
 
                 if (IdMatParaCandidatura.ContainsKey(m1.IdMatricula))
