@@ -38,6 +38,7 @@ namespace CentralMatriculas.Tests
                 new object[] { pre.NomeAluno, pre.AnoLetivo, pre.PkAluno, pre.Processo, pre.CodigoPostalResidenciaEncEduc, pre.TipoDocIDEncEduc });
             Assert.Equal(new object[] { 1, false, false }, new object[] { pre.CodAnoAnterior, pre.Repetente, pre.ImportadaDoPortal });
             Assert.Empty(pre.LinhasCandidatura);
+            Assert.Equal(0, pre.GetCodAno());
 
             var linha = new CandidaturaLinha { CodigoAgrupamento = 100, DisciplinasDesejadas = new List<string> { "Francês", "Alemão" } };
             Assert.Equal("Francês,Alemão", linha.Disciplinas());

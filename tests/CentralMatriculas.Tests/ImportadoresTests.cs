@@ -157,6 +157,18 @@ namespace CentralMatriculas.Tests
             Assert.Equal("1002|502|170000|170002", string.Join("|", gerada.PKAluno, gerada.Processo, gerada.CodAgrupamentoAtual, gerada.CodEscolaAtual));
         }
 
+        [Fact]
+        public void DocumentoVazioNaoEncontraOutroAlunoSemDocumento()
+        {
+            Bd.Inovar("INSERT INTO IdentAluno VALUES (9, 900, NULL, '')");
+            string xml = Xml2020(Matricula2020("M-601", "João", "Silva", "262345678", "", 8, "Pai", Escola2020(1, true, "170002")));
+            var importador = new ImportadorMatriculasEletronicas2024_XMLOnly(2024, Bd.Ficheiro(xml), 14, 13, 12);
+            importador.FicheirosSincronizados();
+            importador.ProcessarDados();
+
+            Assert.Equal(new[] { 8, 800 }, new[] { importador.MatriculasGeradas()[0].PKAluno, importador.MatriculasGeradas()[0].Processo });
+        }
+
         static CandidaturaEscolas Linha(IEnumerable<Candidatura> geradas)
         {
             return geradas.Single().Linhas.Single();
@@ -168,6 +180,7 @@ namespace CentralMatriculas.Tests
         [InlineData("4.º Ano", "", 8, 521)]
         [InlineData("3.º", "", 7, 521)]
         [InlineData("12.º Ano", "", 16, 0)]
+        [InlineData("1º Ano", "", 0, 0)]
         public void AnoDoCsvPorPosicao(string texto, string renovacao, int ano, int curso)
         {
             var importador = new ImportadorMatriculasEletronicas(2024, Bd.Ficheiro(Xml2019(Matriculas2019()[2])), Bd.Ficheiro(CsvPorPosicao((3, texto, renovacao, ""))));
@@ -205,6 +218,7 @@ namespace CentralMatriculas.Tests
         [InlineData("8", "Programa Integrado de Educação e Formação", null, 12)]
         [InlineData("PRESC", "Pré-Escolar", null, 1)]
         [InlineData("", "Pré-Escolar", "Pré-escolar", 2)]
+        [InlineData(null, "Pré-Escolar", null, 1)]
         [InlineData("12", "Ensino Secundário", null, 16)]
         public void AnoDoXml(string texto, string modalidade, string nivelAnoAnterior, int ano)
         {

@@ -177,6 +177,14 @@ namespace CentralMatriculas.Tests
         }
 
         [Fact]
+        public void DuplicadoEmDoisAnosApareceUmaVez()
+        {
+            Candidatura[] todas = { Nova(2024, "251234567", "Maria", 1), Nova(2024, "251234567", "Maria", 1), Nova(2024, "251234567", "Maria", 2), Nova(2024, "251234567", "Maria", 2) };
+
+            Assert.Equal(Ids(todas), Ids(MunicipioSISOService.GetCandidaturasEmDuplicadoPorAno(2024)));
+        }
+
+        [Fact]
         public void MesmoNifComOutroNomeNaoEDuplicadoNoAno()
         {
             Nova(2024, "251234567", "Maria", 5);

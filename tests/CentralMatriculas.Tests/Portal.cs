@@ -109,7 +109,7 @@ namespace CentralMatriculas.Tests
 
         public static string Escola2020(int preferencia, bool colocado, string codEscola, string ano = "1", string modalidade = "Ensino Básico", string curso = "", bool religiao = false)
         {
-            return "<Escola><Preferencia>" + preferencia + "</Preferencia><AnoEscolaridade>" + ano + "</AnoEscolaridade><Colocado>" + colocado.ToString().ToLower() + "</Colocado>"
+            return "<Escola><Preferencia>" + preferencia + "</Preferencia>" + (ano == null ? "" : "<AnoEscolaridade>" + ano + "</AnoEscolaridade>") + "<Colocado>" + colocado.ToString().ToLower() + "</Colocado>"
                 + "<NomeEscola>Escola " + codEscola + "</NomeEscola><CodEscola>" + codEscola + "</CodEscola><Curso>" + curso + "</Curso><ModalidadeEnsino>" + modalidade + "</ModalidadeEnsino>"
                 + "<TemIrmaosAFrequentar>false</TemIrmaosAFrequentar><FrequentaReligiaoEMoral>" + religiao.ToString().ToLower() + "</FrequentaReligiaoEMoral></Escola>";
         }

@@ -115,7 +115,7 @@ namespace AlvaBex.CentralCandidaturas
                             //procura no mesmo ano
                             if (aluno.Where(x => x.CodAno == ano).ToList().Count > 1)
                             {
-                                lCandidatura.AddRange(aluno.ToList());
+                                lCandidatura.AddRange(aluno.Except(lCandidatura).ToList());
                             }
                         }
                     }
@@ -455,7 +455,7 @@ namespace AlvaBex.CentralCandidaturas
                 return lRetorno.Where(t => t.Item1 == 277).ToList();
             }
 
-            return new List<Tuple<int, string>>();
+            return new List<Tuple<int, string>> { Tuple.Create<int, string>(0, "") };
         }
 
         internal static string RetornaProvenienciaV2(List<Escolas_Misi> lEscolaMisiPublica, List<EscolasPrivado_Misi> lEscolaMisiPrivada, int codigoMunicipio, int codigoAgrupamentoMisi)
@@ -566,7 +566,7 @@ namespace AlvaBex.CentralCandidaturas
             }
 
             IdentAluno aluno = null;
-            if (pkAluno == 0)
+            if (pkAluno == 0 && !string.IsNullOrWhiteSpace(bi))
             {
                 aluno = new IdentAluno(IdentAluno.Columns.OutroDocIdent, bi);
             }

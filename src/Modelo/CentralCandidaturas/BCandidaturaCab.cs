@@ -103,7 +103,7 @@ namespace AlvaBex.CentralCandidaturas
 		public int GetCodAno()
 		{
 			return
-				(from x in LinhasCandidatura select x.AnoCurricular).ToList().Max();
+				(from x in LinhasCandidatura select x.AnoCurricular).DefaultIfEmpty().Max();
 		}
 
 		public string GetMoradaCompletaResidenciaAluno()

@@ -395,7 +395,7 @@ namespace AlvaBex.CentralMatriculas
             {
                 return false;
             }
-            return escolaColocado.AnoEscolaridade.ToLower().StartsWith("t");
+            return !string.IsNullOrEmpty(escolaColocado.AnoEscolaridade) && escolaColocado.AnoEscolaridade.ToLower().StartsWith("t");
         }
 
         private bool IsPIEF(Escola escolaColocado)
