@@ -41,7 +41,7 @@ namespace AlvaBex.CentralCandidaturas
 		public int CodigoAgrupamentoAnoAnterior { set; get; }
 		public int CodigoEscolaAnoAnterior { set; get; }
 		public bool CandidaturaTardia { set; get; }
-		public bool CorrigidaPeloGalmelioAlunos { set; get; }
+		public bool CorrigidaPeloInovarAlunos { set; get; }
 		public int ParentescoEncEduc { get; set; }
 		public string NomeEncEduc { get; set; }
 		public int TipoDocIDEncEduc { get; set; }

@@ -1,6 +1,6 @@
 namespace AlvaBex.CentralMatriculas
 {
-    public class DadosMatriculaGalmelioAlunos
+    public class DadosMatriculaInovarAlunos
     {
         public int pkAluno { get; set; }
 
