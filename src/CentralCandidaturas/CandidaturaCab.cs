@@ -124,33 +124,33 @@ namespace AlvaBex.CentralCandidaturas
 
 		public bool TenhoAreaDefinidaMoradaAlunoNoutraPreferencia(int OrdemPreferenciaAExcluir)
 		{
-			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && (x.SitInfluenciaMoradaAluno == 1 || x.SitInfluenciaMoradaAluno == 2) select x).Any();
+			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && (x.SitInfluenciaMoradaAluno == (int)SituacaoCandidatura.Sim || x.SitInfluenciaMoradaAluno == (int)SituacaoCandidatura.Reclamado) select x).Any();
 		}
 
 		public bool TenhoAreaDefinidaMoradaResidenciaEENoutraPreferencia(int OrdemPreferenciaAExcluir)
 		{
-			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && (x.SitInfluenciaMoradaResidenciaEncEduc == 1 || x.SitInfluenciaMoradaResidenciaEncEduc == 2) select x).Any();
+			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && (x.SitInfluenciaMoradaResidenciaEncEduc == (int)SituacaoCandidatura.Sim || x.SitInfluenciaMoradaResidenciaEncEduc == (int)SituacaoCandidatura.Reclamado) select x).Any();
 		}
 
 		public bool TenhoAreaDefinidaMoradaTrabalhoEENoutraPreferencia(int OrdemPreferenciaAExcluir)
 		{
-			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && (x.SitInfluenciaMoradaTrabalhoEncEduc == 1 || x.SitInfluenciaMoradaTrabalhoEncEduc == 2) select x).Any();
+			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && (x.SitInfluenciaMoradaTrabalhoEncEduc == (int)SituacaoCandidatura.Sim || x.SitInfluenciaMoradaTrabalhoEncEduc == (int)SituacaoCandidatura.Reclamado) select x).Any();
 		}
 
 
 		public bool TenhoAreaDefinidaMoradaAlunoNoutraPreferenciaNoAgrupamento(int OrdemPreferenciaAExcluir, int codigoAgrupamento)
 		{
-			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && x.CodigoAgrupamento == codigoAgrupamento && (x.SitInfluenciaMoradaAluno == 1 || x.SitInfluenciaMoradaAluno == 2) select x).Any();
+			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && x.CodigoAgrupamento == codigoAgrupamento && (x.SitInfluenciaMoradaAluno == (int)SituacaoCandidatura.Sim || x.SitInfluenciaMoradaAluno == (int)SituacaoCandidatura.Reclamado) select x).Any();
 		}
 
 		public bool TenhoAreaDefinidaMoradaResidenciaEENoutraPreferenciaNoAgrupamento(int OrdemPreferenciaAExcluir, int codigoAgrupamento)
 		{
-			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && x.CodigoAgrupamento == codigoAgrupamento && (x.SitInfluenciaMoradaResidenciaEncEduc == 1 || x.SitInfluenciaMoradaResidenciaEncEduc == 2) select x).Any();
+			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && x.CodigoAgrupamento == codigoAgrupamento && (x.SitInfluenciaMoradaResidenciaEncEduc == (int)SituacaoCandidatura.Sim || x.SitInfluenciaMoradaResidenciaEncEduc == (int)SituacaoCandidatura.Reclamado) select x).Any();
 		}
 
 		public bool TenhoAreaDefinidaMoradaTrabalhoEENoutraPreferenciaNoAgrupamento(int OrdemPreferenciaAExcluir, int codigoAgrupamento)
 		{
-			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && x.CodigoAgrupamento == codigoAgrupamento && (x.SitInfluenciaMoradaTrabalhoEncEduc == 1 || x.SitInfluenciaMoradaTrabalhoEncEduc == 2) select x).Any();
+			return (from x in LinhasCandidatura where x.OrdemPreferencia != OrdemPreferenciaAExcluir && x.CodigoAgrupamento == codigoAgrupamento && (x.SitInfluenciaMoradaTrabalhoEncEduc == (int)SituacaoCandidatura.Sim || x.SitInfluenciaMoradaTrabalhoEncEduc == (int)SituacaoCandidatura.Reclamado) select x).Any();
 		}
 
 		public static CandidaturaCab NovaCandidaturaParaOPre(CandidaturaCab candidatura)

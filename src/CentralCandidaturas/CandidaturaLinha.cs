@@ -184,13 +184,13 @@ public class CandidaturaLinha {
 
 		private String RetornaDescricao(Int32 situcao) {
 			switch (situcao) {
-				case 1:
+				case (int)SituacaoCandidatura.Sim:
 					return "Sim (anule clicando)";
 
-				case 2:
+				case (int)SituacaoCandidatura.Reclamado:
 					return "Reclamado, cancelar";
 
-				case 0:
+				case (int)SituacaoCandidatura.Não:
 					return "Não (assinale clicando)";
 
 				default:

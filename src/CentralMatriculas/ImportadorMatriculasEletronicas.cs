@@ -157,19 +157,19 @@ namespace AlvaBex.CentralMatriculas
                 candAtualizar.DocumentoIDEncEduc = m.EncarregadoEducacao.NumDoc;
                 if (m.EncarregadoEducacao.TipoDoc == 8) 
                 {
-                    candAtualizar.TipoDocIDEncEduc = 5;
+                    candAtualizar.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoDeCidadao;
                 }
                 else if (m.EncarregadoEducacao.TipoDoc == 4)
                 {
-                    candAtualizar.TipoDocIDEncEduc = 1;
+                    candAtualizar.TipoDocIDEncEduc = (int)AlunoTipoBI.PassaporteECaberdeVerde;
                 }
                 else if (m.EncarregadoEducacao.TipoDoc == 2)
                 {
-                    candAtualizar.TipoDocIDEncEduc = 3;
+                    candAtualizar.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoPermanenciaCidadaoNaoComunitario;
                 }
                 else 
                 {
-                    candAtualizar.TipoDocIDEncEduc = 9;
+                    candAtualizar.TipoDocIDEncEduc = (int)AlunoTipoBI.Outro;
                 }
                 candAtualizar.MoaradaResidenciaEncEduc = m.EncarregadoEducacao.MoradaResidencia;
                 if (!String.IsNullOrWhiteSpace(m.EncarregadoEducacao.NumPortaResidencia))
@@ -239,7 +239,7 @@ namespace AlvaBex.CentralMatriculas
                     {
                         cand.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
                     }
-                    if (!ano.IsIn(14, 15, 16))
+                    if (!ano.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
                     {
                         var oCurso = MunicipioSISOService.CursosPorAno(ano)[0];
                         cand.Linhas.ForEach(e => e.CodigoCurso = oCurso.Item1);
@@ -328,95 +328,95 @@ namespace AlvaBex.CentralMatriculas
             int ano = 0;
             if (descricaoAno.ToUpper() == "PRESC" && !renovacao)
             {
-                ano = 1;
+                ano = (int)AnoDeEscolaridades.Prescolar;
             }
             else if (descricaoAno.ToUpper() == "PRESC" & renovacao)
             {
-                ano = 2;
+                ano = (int)AnoDeEscolaridades.Ciclo_Prescolaridade;
             }
             else if (descricaoAno.ToLower() == "1.º ano")
             {
-                ano = 5;
+                ano = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo;
             }
             else if (descricaoAno.ToLower() == "2.º ano")
             {
-                ano = 6;
+                ano = (int)AnoDeEscolaridades.Ciclo_1_2Ano;
             }
             else if (descricaoAno.ToLower() == "3.º ano")
             {
-                ano = 7;
+                ano = (int)AnoDeEscolaridades.Ciclo_1_3Ano;
             }
             else if (descricaoAno.ToLower() == "4.º ano")
             {
-                ano = 8;
+                ano = (int)AnoDeEscolaridades.Ciclo_2_4Ano;
             }
             else if (descricaoAno.ToLower() == "5.º ano")
             {
-                ano = 9;
+                ano = (int)AnoDeEscolaridades.Ciclo_2_5Ano;
             }
             else if (descricaoAno.ToLower() == "6.º ano")
             {
-                ano = 10;
+                ano = (int)AnoDeEscolaridades.Ciclo_2_6Ano;
             }
             else if (descricaoAno.ToLower() == "7.º ano")
             {
-                ano = 11;
+                ano = (int)AnoDeEscolaridades.Ciclo_3_7Ano;
             }
             else if (descricaoAno.ToLower() == "8.º ano")
             {
-                ano = 12;
+                ano = (int)AnoDeEscolaridades.Ciclo_3_8Ano;
             }
             else if (descricaoAno.ToLower() == "9.º ano")
             {
-                ano = 13;
+                ano = (int)AnoDeEscolaridades.Ciclo_3_9Ano;
             }
             else if (descricaoAno.ToLower() == "10.º ano")
             {
-                ano = 14;
+                ano = (int)AnoDeEscolaridades.SecundarioNivel_10;
             }
             else if (descricaoAno.ToLower() == "11.º ano")
             {
-                ano = 15;
+                ano = (int)AnoDeEscolaridades.SecundarioNivel_11;
             }
             else if (descricaoAno.ToLower() == "12.º ano")
             {
-                ano = 16;
+                ano = (int)AnoDeEscolaridades.SecundarioNivel_12;
             }
             else if (descricaoAno.ToLower().StartsWith("1."))
             {
-                ano = 5;
+                ano = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo;
             }
             else if (descricaoAno.ToLower().StartsWith("2."))
             {
-                ano = 6;
+                ano = (int)AnoDeEscolaridades.Ciclo_1_2Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("3."))
             {
-                ano = 7;
+                ano = (int)AnoDeEscolaridades.Ciclo_1_3Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("4."))
             {
-                ano = 8;
+                ano = (int)AnoDeEscolaridades.Ciclo_2_4Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("5."))
             {
-                ano = 9;
+                ano = (int)AnoDeEscolaridades.Ciclo_2_5Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("6."))
             {
-                ano = 10;
+                ano = (int)AnoDeEscolaridades.Ciclo_2_6Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("7."))
             {
-                ano = 11;
+                ano = (int)AnoDeEscolaridades.Ciclo_3_7Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("8."))
             {
-                ano = 12;
+                ano = (int)AnoDeEscolaridades.Ciclo_3_8Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("9."))
             {
-                ano = 13;
+                ano = (int)AnoDeEscolaridades.Ciclo_3_9Ano;
             }
             return ano;
         }

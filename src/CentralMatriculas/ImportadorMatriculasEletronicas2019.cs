@@ -263,19 +263,19 @@ namespace AlvaBex.CentralMatriculas
                 candidatura.DocumentoIDEncEduc = m1.EncarregadoEducacao.NumDoc;
                 if (m1.EncarregadoEducacao.TipoDoc == 8)
                 {
-                    candidatura.TipoDocIDEncEduc = 5; //5, 3, 1, outro
+                    candidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoDeCidadao;
                 }
                 else if (m1.EncarregadoEducacao.TipoDoc == 4)
                 {
-                    candidatura.TipoDocIDEncEduc = 1; //5, 3, 1, outro
+                    candidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.PassaporteECaberdeVerde;
                 }
                 else if (m1.EncarregadoEducacao.TipoDoc == 2)
                 {
-                    candidatura.TipoDocIDEncEduc = 3; //5, 3, 1, outro
+                    candidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoPermanenciaCidadaoNaoComunitario;
                 }
                 else
                 {
-                    candidatura.TipoDocIDEncEduc = 9;
+                    candidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.Outro;
                 }
                 candidatura.ParentescoEncEdu = m1.EncarregadoEducacao.Parentesco;
                 candidatura.MoaradaResidenciaEncEduc = m1.EncarregadoEducacao.MoradaResidencia;
@@ -330,7 +330,7 @@ namespace AlvaBex.CentralMatriculas
                                 candidatura.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
                             }
 
-                            if (!data.IsProfissional && !anoEscolariedade.IsIn(14, 15, 16))
+                            if (!data.IsProfissional && !anoEscolariedade.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
                             {
                                 var curso = MunicipioSISOService.CursosPorAno(anoEscolariedade)[0];
                                 candidatura.Linhas.ForEach(e => e.CodigoCurso = curso.Item1);
@@ -370,47 +370,47 @@ namespace AlvaBex.CentralMatriculas
             string parentescoLower = valorCSV.Trim().ToLower();
             if (parentescoLower == "pai")
             {
-                return 1;
+                return (int)TipoParentesco.Pai;
             }
             else if (parentescoLower == "mãe" || parentescoLower.StartsWith("m"))
             {
-                return 2;
+                return (int)TipoParentesco.Mae;
             }
             else if (parentescoLower == "avô" || parentescoLower.StartsWith("avô"))
             {
-                return 3;
+                return (int)TipoParentesco.Avo;
             }
             else if (parentescoLower == "avó" || parentescoLower.StartsWith("avó"))
             {
-                return 4;
+                return (int)TipoParentesco.AvoFeminino;
             }
             else if (parentescoLower == "tio")
             {
-                return 5;
+                return (int)TipoParentesco.Tio;
             }
             else if (parentescoLower == "tia")
             {
-                return 6;
+                return (int)TipoParentesco.Tia;
             }
             else if (parentescoLower == "irmão")
             {
-                return 7;
+                return (int)TipoParentesco.Irmao;
             }
             else if (parentescoLower == "irmã")
             {
-                return 8;
+                return (int)TipoParentesco.Irma;
             }
             else if (parentescoLower == "próprio" || parentescoLower.StartsWith("pr"))
             {
-                return 9;
+                return (int)TipoParentesco.ProprioInteressado;
             }
             else if (parentescoLower == "tutor")
             {
-                return 10;
+                return (int)TipoParentesco.Tutor;
             }
             else if (parentescoLower == "outro")
             {
-                return 11;
+                return (int)TipoParentesco.Outro;
             }
 
             byte[] bytes = Encoding.Default.GetBytes(valorCSV);
@@ -420,19 +420,19 @@ namespace AlvaBex.CentralMatriculas
 
             if (parentescoLower == "avô")
             {
-                return 3;
+                return (int)TipoParentesco.Avo;
             }
             else if (parentescoLower == "avó")
             {
-                return 4;
+                return (int)TipoParentesco.AvoFeminino;
             }
             else if (parentescoLower == "irmão")
             {
-                return 7;
+                return (int)TipoParentesco.Irmao;
             }
             else if (parentescoLower == "irmã")
             {
-                return 8;
+                return (int)TipoParentesco.Irma;
             }
 
 
@@ -511,47 +511,47 @@ namespace AlvaBex.CentralMatriculas
             int.TryParse(descricaoAno, out idAno);
             if (idAno > 0)
             {
-                if (idAno == 1) { retorno = 5; }
-                if (idAno == 2) { retorno = 6; }
-                if (idAno == 3) { retorno = 7; }
-                if (idAno == 4) { retorno = 8; }
-                if (idAno == 5) { retorno = 9; }
-                if (idAno == 6) { retorno = 10; }
-                if (idAno == 7) { retorno = 11; }
-                if (idAno == 8) { retorno = 12; }
-                if (idAno == 9) { retorno = 13; }
-                if (idAno == 10) { retorno = 14; }
-                if (idAno == 11) { retorno = 15; }
-                if (idAno == 12) { retorno = 16; }
+                if (idAno == 1) { retorno = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo; }
+                if (idAno == 2) { retorno = (int)AnoDeEscolaridades.Ciclo_1_2Ano; }
+                if (idAno == 3) { retorno = (int)AnoDeEscolaridades.Ciclo_1_3Ano; }
+                if (idAno == 4) { retorno = (int)AnoDeEscolaridades.Ciclo_2_4Ano; }
+                if (idAno == 5) { retorno = (int)AnoDeEscolaridades.Ciclo_2_5Ano; }
+                if (idAno == 6) { retorno = (int)AnoDeEscolaridades.Ciclo_2_6Ano; }
+                if (idAno == 7) { retorno = (int)AnoDeEscolaridades.Ciclo_3_7Ano; }
+                if (idAno == 8) { retorno = (int)AnoDeEscolaridades.Ciclo_3_8Ano; }
+                if (idAno == 9) { retorno = (int)AnoDeEscolaridades.Ciclo_3_9Ano; }
+                if (idAno == 10) { retorno = (int)AnoDeEscolaridades.SecundarioNivel_10; }
+                if (idAno == 11) { retorno = (int)AnoDeEscolaridades.SecundarioNivel_11; }
+                if (idAno == 12) { retorno = (int)AnoDeEscolaridades.SecundarioNivel_12; }
             }
 
             if (string.IsNullOrWhiteSpace(descricaoAno) || descricaoAno.ToUpper() == "PRESC")
             {
                 if (!renovacao)
-                    return 1;
+                    return (int)AnoDeEscolaridades.Prescolar;
             }
-            if ((string.IsNullOrWhiteSpace(descricaoAno) || descricaoAno.ToUpper() == "PRESC") && renovacao) { retorno = 2; }
-            else if (descricaoAno.ToLower() == "1.º ano") { retorno = 5; }
-            else if (descricaoAno.ToLower() == "2.º ano") { retorno = 6; }
-            else if (descricaoAno.ToLower() == "3.º ano") { retorno = 7; }
-            else if (descricaoAno.ToLower() == "4.º ano") { retorno = 8; }
-            else if (descricaoAno.ToLower() == "5.º ano") { retorno = 9; }
-            else if (descricaoAno.ToLower() == "6.º ano") { retorno = 10; }
-            else if (descricaoAno.ToLower() == "7.º ano") { retorno = 11; }
-            else if (descricaoAno.ToLower() == "8.º ano") { retorno = 12; }
-            else if (descricaoAno.ToLower() == "9.º ano") { retorno = 13; }
-            else if (descricaoAno.ToLower() == "10.º ano") { retorno = 14; }
-            else if (descricaoAno.ToLower() == "11.º ano") { retorno = 15; }
-            else if (descricaoAno.ToLower() == "12.º ano") { retorno = 16; }
-            else if (descricaoAno.ToLower().StartsWith("1.")) { retorno = 5; }
-            else if (descricaoAno.ToLower().StartsWith("2.")) { retorno = 6; }
-            else if (descricaoAno.ToLower().StartsWith("3.")) { retorno = 7; }
-            else if (descricaoAno.ToLower().StartsWith("4.")) { retorno = 8; }
-            else if (descricaoAno.ToLower().StartsWith("5.")) { retorno = 9; }
-            else if (descricaoAno.ToLower().StartsWith("6.")) { retorno = 10; }
-            else if (descricaoAno.ToLower().StartsWith("7.")) { retorno = 11; }
-            else if (descricaoAno.ToLower().StartsWith("8.")) { retorno = 12; }
-            else if (descricaoAno.ToLower().StartsWith("9.")) { retorno = 13; }
+            if ((string.IsNullOrWhiteSpace(descricaoAno) || descricaoAno.ToUpper() == "PRESC") && renovacao) { retorno = (int)AnoDeEscolaridades.Ciclo_Prescolaridade; }
+            else if (descricaoAno.ToLower() == "1.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo; }
+            else if (descricaoAno.ToLower() == "2.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_1_2Ano; }
+            else if (descricaoAno.ToLower() == "3.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_1_3Ano; }
+            else if (descricaoAno.ToLower() == "4.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_2_4Ano; }
+            else if (descricaoAno.ToLower() == "5.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_2_5Ano; }
+            else if (descricaoAno.ToLower() == "6.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_2_6Ano; }
+            else if (descricaoAno.ToLower() == "7.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_3_7Ano; }
+            else if (descricaoAno.ToLower() == "8.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_3_8Ano; }
+            else if (descricaoAno.ToLower() == "9.º ano") { retorno = (int)AnoDeEscolaridades.Ciclo_3_9Ano; }
+            else if (descricaoAno.ToLower() == "10.º ano") { retorno = (int)AnoDeEscolaridades.SecundarioNivel_10; }
+            else if (descricaoAno.ToLower() == "11.º ano") { retorno = (int)AnoDeEscolaridades.SecundarioNivel_11; }
+            else if (descricaoAno.ToLower() == "12.º ano") { retorno = (int)AnoDeEscolaridades.SecundarioNivel_12; }
+            else if (descricaoAno.ToLower().StartsWith("1.")) { retorno = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo; }
+            else if (descricaoAno.ToLower().StartsWith("2.")) { retorno = (int)AnoDeEscolaridades.Ciclo_1_2Ano; }
+            else if (descricaoAno.ToLower().StartsWith("3.")) { retorno = (int)AnoDeEscolaridades.Ciclo_1_3Ano; }
+            else if (descricaoAno.ToLower().StartsWith("4.")) { retorno = (int)AnoDeEscolaridades.Ciclo_2_4Ano; }
+            else if (descricaoAno.ToLower().StartsWith("5.")) { retorno = (int)AnoDeEscolaridades.Ciclo_2_5Ano; }
+            else if (descricaoAno.ToLower().StartsWith("6.")) { retorno = (int)AnoDeEscolaridades.Ciclo_2_6Ano; }
+            else if (descricaoAno.ToLower().StartsWith("7.")) { retorno = (int)AnoDeEscolaridades.Ciclo_3_7Ano; }
+            else if (descricaoAno.ToLower().StartsWith("8.")) { retorno = (int)AnoDeEscolaridades.Ciclo_3_8Ano; }
+            else if (descricaoAno.ToLower().StartsWith("9.")) { retorno = (int)AnoDeEscolaridades.Ciclo_3_9Ano; }
 
             return retorno;
         }

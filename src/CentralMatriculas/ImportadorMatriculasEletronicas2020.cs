@@ -298,19 +298,19 @@ namespace AlvaBex.CentralMatriculas
                     oCandidatura.DocumentoIDEncEduc = matricula.EncarregadoEducacao.NumDoc;
                     if (matricula.EncarregadoEducacao.TipoDoc == 8)
                     {
-                        oCandidatura.TipoDocIDEncEduc = 5;
+                        oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoDeCidadao;
                     }
                     else if (matricula.EncarregadoEducacao.TipoDoc == 4)
                     {
-                        oCandidatura.TipoDocIDEncEduc = 1;
+                        oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.PassaporteECaberdeVerde;
                     }
                     else if (matricula.EncarregadoEducacao.TipoDoc == 2)
                     {
-                        oCandidatura.TipoDocIDEncEduc = 3;
+                        oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoPermanenciaCidadaoNaoComunitario;
                     }
                     else
                     {
-                        oCandidatura.TipoDocIDEncEduc = 9;
+                        oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.Outro;
                     }
 
                     oCandidatura.MoaradaResidenciaEncEduc = matricula.EncarregadoEducacao.MoradaResidencia;
@@ -376,7 +376,7 @@ namespace AlvaBex.CentralMatriculas
                                 oCandidatura.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
                             }
 
-                            if (!tmp.IsProfissional && !anoEscolariedade.IsIn(14, 15, 16))
+                            if (!tmp.IsProfissional && !anoEscolariedade.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
                             {
                                 var primeiroCursoDoAno = MunicipioSISOService.CursosPorAno(anoEscolariedade)[0];
                                 oCandidatura.Linhas.ForEach(e => e.CodigoCurso = primeiroCursoDoAno.Item1);
@@ -412,82 +412,82 @@ namespace AlvaBex.CentralMatriculas
             var csvTxt = valorCSV.Trim().ToLower();
             if (csvTxt == "pai")
             {
-                return 1;
+                return (int)TipoParentesco.Pai;
             }
 
             if (csvTxt == "mãe" ||
                 csvTxt.StartsWith("m"))
             {
-                return 2;
+                return (int)TipoParentesco.Mae;
             }
 
             if (csvTxt == "avô" ||
                 csvTxt.StartsWith("avô"))
             {
-                return 3;
+                return (int)TipoParentesco.Avo;
             }
 
             if (csvTxt == "avó" ||
                 csvTxt.StartsWith("avó"))
             {
-                return 4;
+                return (int)TipoParentesco.AvoFeminino;
             }
 
             if (csvTxt == "tio")
             {
-                return 5;
+                return (int)TipoParentesco.Tio;
             }
 
             if (csvTxt == "tia")
             {
-                return 6;
+                return (int)TipoParentesco.Tia;
             }
 
             if (csvTxt == "irmão")
             {
-                return 7;
+                return (int)TipoParentesco.Irmao;
             }
 
             if (csvTxt == "irmã")
             {
-                return 8;
+                return (int)TipoParentesco.Irma;
             }
 
             if (csvTxt == "próprio" ||
                 csvTxt.StartsWith("pr"))
             {
-                return 9;
+                return (int)TipoParentesco.ProprioInteressado;
             }
 
             if (csvTxt == "tutor")
             {
-                return 10;
+                return (int)TipoParentesco.Tutor;
             }
 
             if (csvTxt == "outro")
             {
-                return 11;
+                return (int)TipoParentesco.Outro;
             }
 
             var fixAgain = Encoding.UTF8.GetString(Encoding.Default.GetBytes(valorCSV)).Trim().ToLower();
             if (fixAgain == "avô")
             {
-                return 3;
+                return (int)TipoParentesco.Avo;
             }
 
             if (fixAgain == "avó")
             {
-                return 4;
+                return (int)TipoParentesco.AvoFeminino;
             }
 
             if (fixAgain == "irmão")
             {
-                return 7;
+                return (int)TipoParentesco.Irmao;
             }
 
             if (fixAgain == "irmã")
             {
-                return 8;
+                return (int)TipoParentesco.Irma;
             }
 
             return valorXML;
@@ -561,116 +561,116 @@ namespace AlvaBex.CentralMatriculas
             int.TryParse(descricaoAno, out int idAno);
             if (idAno > 0)
             {
-                if (idAno == 1) retorno = 5; /* "1.º ANO" */
-                if (idAno == 2) retorno = 6; /* "2.º ANO" */
-                if (idAno == 3) retorno = 7; /* "3.º ANO" */
-                if (idAno == 4) retorno = 8; /* "4.º ANO" */
-                if (idAno == 5) retorno = 9; /* "5.º ANO" */
-                if (idAno == 6) retorno = 10; /* "6.º ANO" */
-                if (idAno == 7) retorno = 11; /* "7.º ANO" */
-                if (idAno == 8) retorno = 12; /* "8.º ANO" */
-                if (idAno == 9) retorno = 13; /* "9.º ANO" */
-                if (idAno == 10) retorno = 14; /* "10.º ANO" */
-                if (idAno == 11) retorno = 15; /* "11.º ANO" */
-                if (idAno == 12) retorno = 16; /* "12.º ANO" */
+                if (idAno == 1) retorno = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo; /* "1.º ANO" */
+                if (idAno == 2) retorno = (int)AnoDeEscolaridades.Ciclo_1_2Ano; /* "2.º ANO" */
+                if (idAno == 3) retorno = (int)AnoDeEscolaridades.Ciclo_1_3Ano; /* "3.º ANO" */
+                if (idAno == 4) retorno = (int)AnoDeEscolaridades.Ciclo_2_4Ano; /* "4.º ANO" */
+                if (idAno == 5) retorno = (int)AnoDeEscolaridades.Ciclo_2_5Ano; /* "5.º ANO" */
+                if (idAno == 6) retorno = (int)AnoDeEscolaridades.Ciclo_2_6Ano; /* "6.º ANO" */
+                if (idAno == 7) retorno = (int)AnoDeEscolaridades.Ciclo_3_7Ano; /* "7.º ANO" */
+                if (idAno == 8) retorno = (int)AnoDeEscolaridades.Ciclo_3_8Ano; /* "8.º ANO" */
+                if (idAno == 9) retorno = (int)AnoDeEscolaridades.Ciclo_3_9Ano; /* "9.º ANO" */
+                if (idAno == 10) retorno = (int)AnoDeEscolaridades.SecundarioNivel_10; /* "10.º ANO" */
+                if (idAno == 11) retorno = (int)AnoDeEscolaridades.SecundarioNivel_11; /* "11.º ANO" */
+                if (idAno == 12) retorno = (int)AnoDeEscolaridades.SecundarioNivel_12; /* "12.º ANO" */
             }
             
             if (string.IsNullOrWhiteSpace(descricaoAno) || descricaoAno.ToUpper() == "PRESC")
             {
                 if (!renovacao)
                 {
-                    retorno = 1; /* "1.º ANO" */
+                    retorno = (int)AnoDeEscolaridades.Prescolar; /* "1.º ANO" */
                     return retorno;
                 }
             }
 
             if ((string.IsNullOrWhiteSpace(descricaoAno) || descricaoAno.ToUpper() == "PRESC") && renovacao)
             {
-                retorno = 2; /* "2.º ANO" */
+                retorno = (int)AnoDeEscolaridades.Ciclo_Prescolaridade; /* "2.º ANO" */
             }
             else if (descricaoAno.ToLower() == "1.º ano")
             {
-                retorno = 5;
+                retorno = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo;
             }
             else if (descricaoAno.ToLower() == "2.º ano")
             {
-                retorno = 6;
+                retorno = (int)AnoDeEscolaridades.Ciclo_1_2Ano;
             }
             else if (descricaoAno.ToLower() == "3.º ano")
             {
-                retorno = 7;
+                retorno = (int)AnoDeEscolaridades.Ciclo_1_3Ano;
             }
             else if (descricaoAno.ToLower() == "4.º ano")
             {
-                retorno = 8;
+                retorno = (int)AnoDeEscolaridades.Ciclo_2_4Ano;
             }
             else if (descricaoAno.ToLower() == "5.º ano")
             {
-                retorno = 9;
+                retorno = (int)AnoDeEscolaridades.Ciclo_2_5Ano;
             }
             else if (descricaoAno.ToLower() == "6.º ano")
             {
-                retorno = 10;
+                retorno = (int)AnoDeEscolaridades.Ciclo_2_6Ano;
             }
             else if (descricaoAno.ToLower() == "7.º ano")
             {
-                retorno = 11;
+                retorno = (int)AnoDeEscolaridades.Ciclo_3_7Ano;
             }
             else if (descricaoAno.ToLower() == "8.º ano")
             {
-                retorno = 12;
+                retorno = (int)AnoDeEscolaridades.Ciclo_3_8Ano;
             }
             else if (descricaoAno.ToLower() == "9.º ano")
             {
-                retorno = 13;
+                retorno = (int)AnoDeEscolaridades.Ciclo_3_9Ano;
             }
             else if (descricaoAno.ToLower() == "10.º ano")
             {
-                retorno = 14;
+                retorno = (int)AnoDeEscolaridades.SecundarioNivel_10;
             }
             else if (descricaoAno.ToLower() == "11.º ano")
             {
-                retorno = 15;
+                retorno = (int)AnoDeEscolaridades.SecundarioNivel_11;
             }
             else if (descricaoAno.ToLower() == "12.º ano")
             {
-                retorno = 16;
+                retorno = (int)AnoDeEscolaridades.SecundarioNivel_12;
             }
             else if (descricaoAno.ToLower().StartsWith("1."))
             {
-                retorno = 5;
+                retorno = (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo;
             }
             else if (descricaoAno.ToLower().StartsWith("2."))
             {
-                retorno = 6;
+                retorno = (int)AnoDeEscolaridades.Ciclo_1_2Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("3."))
             {
-                retorno = 7;
+                retorno = (int)AnoDeEscolaridades.Ciclo_1_3Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("4."))
             {
-                retorno = 8;
+                retorno = (int)AnoDeEscolaridades.Ciclo_2_4Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("5."))
             {
-                retorno = 9;
+                retorno = (int)AnoDeEscolaridades.Ciclo_2_5Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("6."))
             {
-                retorno = 10;
+                retorno = (int)AnoDeEscolaridades.Ciclo_2_6Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("7."))
             {
-                retorno = 11;
+                retorno = (int)AnoDeEscolaridades.Ciclo_3_7Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("8."))
             {
-                retorno = 12;
+                retorno = (int)AnoDeEscolaridades.Ciclo_3_8Ano;
             }
             else if (descricaoAno.ToLower().StartsWith("9."))
             {
-                retorno = 13;
+                retorno = (int)AnoDeEscolaridades.Ciclo_3_9Ano;
             }
 
             return retorno;

@@ -146,24 +146,24 @@ namespace AlvaBex.CentralMatriculas
                     oMatricula.DocumentoIDEncEduc = matricula.EncarregadoEducacao.NumDoc;
                     switch (matricula.EncarregadoEducacao.TipoDoc.ToInt32())
                     {
-                        case 8://"BI"
+                        case 8:
                             {
-                                oMatricula.TipoDocIDEncEduc = 5;//BI
+                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoDeCidadao;
                                 break;
                             }
-                        case 4://"27"
+                        case 4:
                             {
-                                oMatricula.TipoDocIDEncEduc = 1;//CCid
+                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.PassaporteECaberdeVerde;
                                 break;
                             }
-                        case 2://"WL4"
+                        case 2:
                             {
-                                oMatricula.TipoDocIDEncEduc = 3;//PASSAPORTE
+                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoPermanenciaCidadaoNaoComunitario;
                                 break;
                             }
                         default:
                             {
-                                oMatricula.TipoDocIDEncEduc = 9;//OUTROS
+                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.Outro;
                                 break;
                             }
                     }
@@ -221,7 +221,7 @@ namespace AlvaBex.CentralMatriculas
                         oMatricula.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
                     }
 
-                    if (!isProfissional && !isCEF && !isPIEF && !anoEscolariedade.IsIn(new[] { 14, 15, 16 }))
+                    if (!isProfissional && !isCEF && !isPIEF && !anoEscolariedade.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
                     {
                         List<Tuple<int, string>> listaCursos = MunicipioSISOService.CursosPorAno(anoEscolariedade);
 
@@ -435,71 +435,71 @@ namespace AlvaBex.CentralMatriculas
             {
                 if (mat.AnoAnterior != null && mat.AnoAnterior.NivelEnsino.ToLower() == "pré-escolar")
                 {
-                    return 2;
+                    return (int)AnoDeEscolaridades.Ciclo_Prescolaridade;
                 }
 
-                return 1;
+                return (int)AnoDeEscolaridades.Prescolar;
             }
 
             int anoI;
             int.TryParse(escolaColocado.AnoEscolaridade, out anoI);
             if (anoI == 1)
             {
-                return 5;
+                return (int)AnoDeEscolaridades.Ciclo_1_AnoLetivo;
             }
 
             if (anoI == 2)
             {
-                return 6;
+                return (int)AnoDeEscolaridades.Ciclo_1_2Ano;
             }
 
             if (anoI == 3)
             {
-                return 7;
+                return (int)AnoDeEscolaridades.Ciclo_1_3Ano;
             }
 
             if (anoI == 4)
             {
-                return 8;
+                return (int)AnoDeEscolaridades.Ciclo_2_4Ano;
             }
 
             if (anoI == 5)
             {
-                return 9;
+                return (int)AnoDeEscolaridades.Ciclo_2_5Ano;
             }
 
             if (anoI == 6)
             {
-                return 10;
+                return (int)AnoDeEscolaridades.Ciclo_2_6Ano;
             }
 
             if (anoI == 7)
             {
-                return 11;
+                return (int)AnoDeEscolaridades.Ciclo_3_7Ano;
             }
 
             if (anoI == 8)
             {
-                return 12;
+                return (int)AnoDeEscolaridades.Ciclo_3_8Ano;
             }
 
             if (anoI == 9)
             {
-                return 13;
+                return (int)AnoDeEscolaridades.Ciclo_3_9Ano;
             }
             if (anoI == 10)
             {
-                return 14;
+                return (int)AnoDeEscolaridades.SecundarioNivel_10;
             }
 
             if (anoI == 11)
             {
-                return 15;
+                return (int)AnoDeEscolaridades.SecundarioNivel_11;
             }
 
             if (anoI == 12)
             {
-                return 16;
+                return (int)AnoDeEscolaridades.SecundarioNivel_12;
             }
 
             return 0;
