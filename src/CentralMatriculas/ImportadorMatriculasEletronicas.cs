@@ -286,12 +286,12 @@ namespace AlvaBex.CentralMatriculas
                 And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_Aluno).IsEqualTo(pkAluno).
                 And(InovarDal.DALENSINOBASICO.Matricula.Columns.Fk_SituacaoDaMatricula).IsNotEqualTo(3).
                 ExecuteDataSet().Tables[0];
-            int escolaATuaClasse =0;
+            int escolaDaTurma =0;
             if (dtEscolaAgrupamento.Rows.Count > 0)
             {
-                escolaATuaClasse = Convert.ToInt32(dtEscolaAgrupamento.Rows[0][0]);
+                escolaDaTurma = Convert.ToInt32(dtEscolaAgrupamento.Rows[0][0]);
             }
-            EscolasAgrupamento mapEsc = new EscolasAgrupamento(escolaATuaClasse);
+            EscolasAgrupamento mapEsc = new EscolasAgrupamento(escolaDaTurma);
             if (!mapEsc.IsNew)
             {
                 Escolas_Misi escolaMisi = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, mapEsc.CodigoEscolaMISI);                

@@ -55,12 +55,12 @@ namespace AlvaBex.CentralMatriculas
 
             int indexIdMatricula = -1;
             int indexAnoEscolariedade = -1;
-            int indexAnoAnteiror = -1;
+            int indexAnoAnterior = -1;
             int indexPaisMenores = -1;
             int indexParentescoEE = -1;
-            int indexIndexModalidadeEnsino = -1;
-            int indexIndexNomeCurso = -1;
-            int indexIndexDataValidadeDoc = -1;
+            int indexModalidadeEnsino = -1;
+            int indexNomeCurso = -1;
+            int indexDataValidadeDoc = -1;
 
             using (TextFieldParser csvReader = new TextFieldParser(ficheiroCSV))
             {
@@ -90,22 +90,22 @@ namespace AlvaBex.CentralMatriculas
                     }
                     else if (head == "Escola ano anterior")
                     {
-                        indexAnoAnteiror = i;
+                        indexAnoAnterior = i;
                     }
                     else if (head == "Modalidade Ensino")
                     {
-                        indexIndexModalidadeEnsino = i;
+                        indexModalidadeEnsino = i;
                     }
                     else if (head == "Curso")
                     {
-                        indexIndexNomeCurso = i;
+                        indexNomeCurso = i;
                     }
                     else if (head == "Aluno.DataValidade")
                     {
-                        indexIndexDataValidadeDoc = i;
+                        indexDataValidadeDoc = i;
                     }
                 }
-                int[] allIndexes = new int[] { indexIdMatricula, indexAnoEscolariedade, indexAnoAnteiror, indexPaisMenores, indexParentescoEE, indexIndexModalidadeEnsino, indexIndexNomeCurso, indexIndexDataValidadeDoc };
+                int[] allIndexes = new int[] { indexIdMatricula, indexAnoEscolariedade, indexAnoAnterior, indexPaisMenores, indexParentescoEE, indexModalidadeEnsino, indexNomeCurso, indexDataValidadeDoc };
                 if (allIndexes.Any(x => x < 0))
                 {
                     return dados;
@@ -123,10 +123,10 @@ namespace AlvaBex.CentralMatriculas
                     }
 
                     int id = fieldData[indexIdMatricula].ToInt32();
-                    bool paisMenores = fieldData[indexPaisMenores].ToLower() == "s" ? true : false;
-                    bool isProf = fieldData[indexIndexModalidadeEnsino].ToLower() == "cursos profissionais" ? true : false;
+                    bool paisMenores = fieldData[indexPaisMenores].ToLower() == "s";
+                    bool isProf = fieldData[indexModalidadeEnsino].ToLower() == "cursos profissionais";
 
-                    var csvData = new CSVData(id, fieldData[indexAnoEscolariedade], fieldData[indexAnoAnteiror], paisMenores, fieldData[indexParentescoEE], isProf, fieldData[indexIndexNomeCurso], fieldData[indexIndexDataValidadeDoc]);
+                    var csvData = new CSVData(id, fieldData[indexAnoEscolariedade], fieldData[indexAnoAnterior], paisMenores, fieldData[indexParentescoEE], isProf, fieldData[indexNomeCurso], fieldData[indexDataValidadeDoc]);
 
                     dados[id] = csvData;
 
@@ -207,20 +207,20 @@ namespace AlvaBex.CentralMatriculas
 
                     if (escola != null)
                     {
-                        Escolas_Misi ORIG_1 = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, escola.CodEscola);
+                        Escolas_Misi escolaPublica = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, escola.CodEscola);
 
-                        if (!ORIG_1.IsNew)
+                        if (!escolaPublica.IsNew)
                         {
-                            candidatura.CodAgrupamentoAtual = ORIG_1.Agrup_Id;
-                            candidatura.CodEscolaAtual = ORIG_1.Cod_Escola;
+                            candidatura.CodAgrupamentoAtual = escolaPublica.Agrup_Id;
+                            candidatura.CodEscolaAtual = escolaPublica.Cod_Escola;
                         }
                         else
                         {
-                            EscolasPrivado_Misi ORIG_2 = new EscolasPrivado_Misi(EscolasPrivado_Misi.Columns.Codigo, escola.CodEscola);
-                            if (!ORIG_2.IsNew)
+                            EscolasPrivado_Misi escolaPrivada = new EscolasPrivado_Misi(EscolasPrivado_Misi.Columns.Codigo, escola.CodEscola);
+                            if (!escolaPrivada.IsNew)
                             {
-                                candidatura.CodAgrupamentoAtual = Convert.ToInt32(ORIG_2.Codigo);
-                                candidatura.CodEscolaAtual = Convert.ToInt32(ORIG_2.Codigo);
+                                candidatura.CodAgrupamentoAtual = Convert.ToInt32(escolaPrivada.Codigo);
+                                candidatura.CodEscolaAtual = Convert.ToInt32(escolaPrivada.Codigo);
                             }
                         }
                     }
@@ -338,8 +338,7 @@ namespace AlvaBex.CentralMatriculas
                             }
 
 
-                            string parentescoEE = data.ParentescoEE;
-                            candidatura.ParentescoEncEdu = this.GetParentesco(candidatura.ParentescoEncEdu,parentescoEE);
+                            candidatura.ParentescoEncEdu = this.GetParentesco(candidatura.ParentescoEncEdu, data.ParentescoEE);
                             candidatura.NomeCurso = data.NomeCurso;
                             candidatura.DataValidadeDocIdentAluno = data.DataValidadeDocAluno;
                         }

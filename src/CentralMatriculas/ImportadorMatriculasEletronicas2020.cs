@@ -47,13 +47,13 @@ namespace AlvaBex.CentralMatriculas
         {
             var data = new Dictionary<int, CSVData>();
 
-            var plPosicao = -1; // NºMatricula
-            var peeAnoEscolaridadeidx = -1; // Aluno.Ano escolaridade
-            var anoEscolaridadeidx = -1; // Escola ano anterior
+            var idMatriculaIdx = -1; // NºMatricula
+            var anoEscolaridadeIdx = -1; // Aluno.Ano escolaridade
+            var anoAnteriorIdx = -1; // Escola ano anterior
             var paisMenoresIdx = -1; // Aluno.Pais Estudantes Menores
-            var peeParentescoIdx = -1; // EE.Parentesco
-            var meModalidadeEnsino = -1; // Modalidade Ensino
-            var meNomeDoCurso = -1; // Curso
+            var parentescoEEIdx = -1; // EE.Parentesco
+            var modalidadeEnsinoIdx = -1; // Modalidade Ensino
+            var nomeCursoIdx = -1; // Curso
             var dataValidadeDocIdx = -1; // Aluno.DataValidade
             using (TextFieldParser parser = new TextFieldParser(ficheiroCSV))
             {
@@ -67,13 +67,13 @@ namespace AlvaBex.CentralMatriculas
                     string actual = csvFields[idx];
                     if (actual == "NºMatricula")
                     {
-                        plPosicao = idx;
+                        idMatriculaIdx = idx;
                         continue;
                     }
 
                     if (actual == "EE.Parentesco")
                     {
-                        peeParentescoIdx = idx;
+                        parentescoEEIdx = idx;
                         continue;
                     }
 
@@ -85,25 +85,25 @@ namespace AlvaBex.CentralMatriculas
 
                     if (actual == "Aluno.Ano escolaridade")
                     {
-                        peeAnoEscolaridadeidx = idx;
+                        anoEscolaridadeIdx = idx;
                         continue;
                     }
 
                     if (actual == "Escola ano anterior")
                     {
-                        anoEscolaridadeidx = idx;
+                        anoAnteriorIdx = idx;
                         continue;
                     }
 
                     if (actual == "Modalidade Ensino")
                     {
-                        meModalidadeEnsino = idx;
+                        modalidadeEnsinoIdx = idx;
                         continue;
                     }
 
                     if (actual == "Curso")
                     {
-                        meNomeDoCurso = idx;
+                        nomeCursoIdx = idx;
                         continue;
                     }
 
@@ -114,17 +114,17 @@ namespace AlvaBex.CentralMatriculas
                     }
                 }
 
-                var indexies = new[]
+                var indexes = new[]
                 {
-                    plPosicao, peeAnoEscolaridadeidx, anoEscolaridadeidx, paisMenoresIdx, peeParentescoIdx,
-                    meModalidadeEnsino, meNomeDoCurso, dataValidadeDocIdx
+                    idMatriculaIdx, anoEscolaridadeIdx, anoAnteriorIdx, paisMenoresIdx, parentescoEEIdx,
+                    modalidadeEnsinoIdx, nomeCursoIdx, dataValidadeDocIdx
                 };
-                if (indexies.Any(x => x < 0))
+                if (indexes.Any(x => x < 0))
                 {
                     return data;
                 }
 
-                var maxIndex = indexies.Max();
+                var maxIndex = indexes.Max();
 
                 while (!parser.EndOfData)
                 {
@@ -136,16 +136,16 @@ namespace AlvaBex.CentralMatriculas
                         continue;
                     }
 
-                    var onlyNumbersDocIdent = csvLine[plPosicao];
-                    if (string.IsNullOrWhiteSpace(onlyNumbersDocIdent))
+                    var textoIdMatricula = csvLine[idMatriculaIdx];
+                    if (string.IsNullOrWhiteSpace(textoIdMatricula))
                     {
                         continue;
                     }
 
-                    var idMatricula = onlyNumbersDocIdent.ToInt32();
+                    var idMatricula = textoIdMatricula.ToInt32();
                     if (idMatricula == 0)
                     {
-                        idMatricula = StringExt.ExtractDigits(onlyNumbersDocIdent).ToString().ToInt32();
+                        idMatricula = StringExt.ExtractDigits(textoIdMatricula).ToString().ToInt32();
                     }
 
                     if (idMatricula == 0)
@@ -154,12 +154,10 @@ namespace AlvaBex.CentralMatriculas
                     }
 
                     var paisMenores = csvLine[paisMenoresIdx].ToLower() == "s"; // campo Aluno.Pais Estudantes Menores
-                    var isProfissional = csvLine[meModalidadeEnsino].ToLower() == "cursos profissionais"; // campo Modalidade Ensino
-                    var tmp = new CSVData(idMatricula, csvLine[peeAnoEscolaridadeidx], csvLine[anoEscolaridadeidx],
-                        paisMenores, csvLine[peeParentescoIdx], isProfissional, csvLine[meNomeDoCurso],
+                    var isProfissional = csvLine[modalidadeEnsinoIdx].ToLower() == "cursos profissionais"; // campo Modalidade Ensino
+                    data[idMatricula] = new CSVData(idMatricula, csvLine[anoEscolaridadeIdx], csvLine[anoAnteriorIdx],
+                        paisMenores, csvLine[parentescoEEIdx], isProfissional, csvLine[nomeCursoIdx],
                         csvLine[dataValidadeDocIdx]);
-
-                    data[idMatricula] = tmp;
                 }
             }
 
@@ -358,16 +356,14 @@ namespace AlvaBex.CentralMatriculas
 
                     if (CsvData.ContainsKey(matricula.IdMatricula))
                     {
-                        var tmp = CsvData[matricula.IdMatricula];
-                        var renovacao = tmp.DadosAnoAnterior.Trim() != "";
+                        var dadosCsv = CsvData[matricula.IdMatricula];
+                        var renovacao = dadosCsv.DadosAnoAnterior.Trim() != "";
                         
-                        #region RE-ITEM 3
-                        oCandidatura.PaisMenoresEEstudantes = tmp.PaisMenores;
-                        #endregion
+                        oCandidatura.PaisMenoresEEstudantes = dadosCsv.PaisMenores;
 
-                        if (!tmp.AnoEscolariedade.ToLower().StartsWith("t"))
+                        if (!dadosCsv.AnoEscolariedade.ToLower().StartsWith("t"))
                         {
-                            anoEscolariedade = RetornaAno(tmp.AnoEscolariedade, renovacao, tmp.IsProfissional);
+                            anoEscolariedade = RetornaAno(dadosCsv.AnoEscolariedade, renovacao, dadosCsv.IsProfissional);
                             oCandidatura.Linhas.ForEach(e => e.Ano = anoEscolariedade);
 
                             oAno = MunicipioSISOService.AnosCurriculares().FirstOrDefault(x => x.Item1 == anoEscolariedade);
@@ -376,17 +372,16 @@ namespace AlvaBex.CentralMatriculas
                                 oCandidatura.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
                             }
 
-                            if (!tmp.IsProfissional && !anoEscolariedade.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
+                            if (!dadosCsv.IsProfissional && !anoEscolariedade.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
                             {
                                 var primeiroCursoDoAno = MunicipioSISOService.CursosPorAno(anoEscolariedade)[0];
                                 oCandidatura.Linhas.ForEach(e => e.CodigoCurso = primeiroCursoDoAno.Item1);
                                 oCandidatura.Linhas.ForEach(e => e.Curso = primeiroCursoDoAno.Item2);
                             }
 
-                            var strParentesco = matricula.Aluno.TipoRelacaoEE;
-                            oCandidatura.ParentescoEncEdu = GetParentesco(oCandidatura.ParentescoEncEdu, strParentesco);
-                            oCandidatura.NomeCurso = tmp.NomeCurso;
-                            oCandidatura.DataValidadeDocIdentAluno = tmp.DataValidadeDocAluno;
+                            oCandidatura.ParentescoEncEdu = GetParentesco(oCandidatura.ParentescoEncEdu, matricula.Aluno.TipoRelacaoEE);
+                            oCandidatura.NomeCurso = dadosCsv.NomeCurso;
+                            oCandidatura.DataValidadeDocIdentAluno = dadosCsv.DataValidadeDocAluno;
                         }
                     }
                 }

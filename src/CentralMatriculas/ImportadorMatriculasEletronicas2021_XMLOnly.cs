@@ -116,9 +116,9 @@ namespace AlvaBex.CentralMatriculas
                     }
                     else
                     {
-                        var lstEscTuple = RetornaAgrupamentoEscolaMISI(anoL-1, pkAluno);
-                        cand.CodAgrupamentoAtual = lstEscTuple.First().Key;
-                        cand.CodEscolaAtual = lstEscTuple.First().Value;
+                        var dicioEscola = RetornaAgrupamentoEscolaMISI(anoL-1, pkAluno);
+                        cand.CodAgrupamentoAtual = dicioEscola.First().Key;
+                        cand.CodEscolaAtual = dicioEscola.First().Value;
                     }
 
                    
@@ -155,7 +155,7 @@ namespace AlvaBex.CentralMatriculas
 
                 cand.LocalidadeAluno = matCurrent.Aluno.LocalPostal;
                 cand.MoradaAluno     = matCurrent.Aluno.Morada;
-                cand.CEI = (matCurrent.Aluno.Pei).ToBoolean(); 
+                cand.CEI = matCurrent.Aluno.Pei.ToBoolean(); 
 
                 cand.numeroDeIdentificacao  = matCurrent.Aluno.NumNif.ToString();
 
@@ -202,7 +202,7 @@ namespace AlvaBex.CentralMatriculas
                 if (escolaColocado != null)
                 {
 
-                    AlvaBex.CentralCandidaturas.CandidaturaEscolas cEscola = new CentralCandidaturas.CandidaturaEscolas();
+                    CandidaturaEscolas cEscola = new CandidaturaEscolas();
 
                     cEscola.Irmaos = escolaColocado.TemIrmaosAFrequentar.ToBoolean();
 
@@ -258,8 +258,7 @@ namespace AlvaBex.CentralMatriculas
 
 
                     //dados do aluno ---------
-                    string val = matCurrent.Aluno.TipoRelacaoEE;
-                    cand.ParentescoEncEdu = GetParentesco(cand.ParentescoEncEdu, val);
+                    cand.ParentescoEncEdu = GetParentesco(cand.ParentescoEncEdu, matCurrent.Aluno.TipoRelacaoEE);
 
                     cand.NomeCurso = escolaColocado.Curso;
                     cand.DataValidadeDocIdentAluno = matCurrent.Aluno.DataValidadeDoc;
@@ -297,56 +296,56 @@ namespace AlvaBex.CentralMatriculas
             if (string.IsNullOrEmpty(valorCSV))
                 valorCSV = "";
 
-            string upper = valorCSV.Trim().ToLower();
-            if (upper == "pai")
+            string valorTratado = valorCSV.Trim().ToLower();
+            if (valorTratado == "pai")
                 return (int)TipoParentesco.Pai;
 
-            if (upper == "mãe" || upper.StartsWith("m"))
+            if (valorTratado == "mãe" || valorTratado.StartsWith("m"))
                 return (int)TipoParentesco.Mae;
 
-            if (upper == "avô" || upper.StartsWith("avô"))
+            if (valorTratado == "avô" || valorTratado.StartsWith("avô"))
                 return (int)TipoParentesco.Avo;
 
-            if (upper == "avó" || upper.StartsWith("avó"))
+            if (valorTratado == "avó" || valorTratado.StartsWith("avó"))
                 return (int)TipoParentesco.AvoFeminino;
 
-            if (upper == "tio")
+            if (valorTratado == "tio")
                 return (int)TipoParentesco.Tio;
 
-            if (upper == "tia")
+            if (valorTratado == "tia")
                 return (int)TipoParentesco.Tia;
 
-            if (upper == "irmão")
+            if (valorTratado == "irmão")
                 return (int)TipoParentesco.Irmao;
 
-            if (upper == "irmã")
+            if (valorTratado == "irmã")
                 return (int)TipoParentesco.Irma;
 
-            if (upper == "próprio" || upper.StartsWith("pr"))
+            if (valorTratado == "próprio" || valorTratado.StartsWith("pr"))
                 return (int)TipoParentesco.ProprioInteressado;
 
-            if (upper == "tutor")
+            if (valorTratado == "tutor")
                 return (int)TipoParentesco.Tutor;
 
-            if (upper == "outro")
+            if (valorTratado == "outro")
                 return (int)TipoParentesco.Outro;
 
            //-------------------------------------
             //idem para UTF8
             //-------------------------------------
-            string utf87 = Encoding.UTF8.GetString(Encoding.Default.GetBytes(valorCSV)).Trim().ToLower();
+            string newValorTratado = Encoding.UTF8.GetString(Encoding.Default.GetBytes(valorCSV)).Trim().ToLower();
 
-            if (utf87 == "avô")
+            if (newValorTratado == "avô")
                 return (int)TipoParentesco.Avo;
 
-            if (utf87 == "avó")
+            if (newValorTratado == "avó")
                 return (int)TipoParentesco.AvoFeminino;
 
 
-            if (utf87 == "irmão")
+            if (newValorTratado == "irmão")
                 return (int)TipoParentesco.Irmao;
 
-            if (utf87 == "irmã")
+            if (newValorTratado == "irmã")
                 return (int)TipoParentesco.Irma;
 
 

@@ -67,7 +67,7 @@ namespace AlvaBex.CentralMatriculas
 
         public void ProcessarDados()
         {
-            var idsComGuia = new List<string>();
+            var avisoCandidaturaAtualizadas = new List<string>();
             IdMatParaCandidatura = new Dictionary<string, CandidaturaMatricula>();
 
             Matricula matriculaT = XmlData.Matricula.FirstOrDefault(s => s.MatriculaT != null);
@@ -89,11 +89,11 @@ namespace AlvaBex.CentralMatriculas
 
                     if (escola != null)
                     {
-                        var escolaAnoP = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, escola.CodEscola);
-                        if (!escolaAnoP.IsNew)
+                        var escolaPublica = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, escola.CodEscola);
+                        if (!escolaPublica.IsNew)
                         {
-                            oMatricula.CodAgrupamentoAtual = escolaAnoP.Agrup_Id;
-                            oMatricula.CodEscolaAtual = escolaAnoP.Cod_Escola;
+                            oMatricula.CodAgrupamentoAtual = escolaPublica.Agrup_Id;
+                            oMatricula.CodEscolaAtual = escolaPublica.Cod_Escola;
                         }
                         else
                         {
@@ -119,7 +119,7 @@ namespace AlvaBex.CentralMatriculas
                 }
                 else
                 {
-                    idsComGuia.Add($"NIF: {matricula.Aluno.NumNif} // Aluno: {RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido)} ");
+                    avisoCandidaturaAtualizadas.Add($"NIF: {matricula.Aluno.NumNif} // Aluno: {RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido)} ");
                 }
                 if (IdMatParaCandidatura.ContainsKey(matricula.IdMatricula))
                 {
@@ -223,16 +223,13 @@ namespace AlvaBex.CentralMatriculas
 
                     if (!isProfissional && !isCEF && !isPIEF && !anoEscolariedade.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
                     {
-                        List<Tuple<int, string>> listaCursos = MunicipioSISOService.CursosPorAno(anoEscolariedade);
-
-                        Tuple<int, string> oCurso = listaCursos[0];
+                        Tuple<int, string> oCurso = MunicipioSISOService.CursosPorAno(anoEscolariedade)[0];
 
                         oMatricula.Linhas.ForEach(e => e.CodigoCurso = oCurso.Item1);
                         oMatricula.Linhas.ForEach(e => e.Curso = oCurso.Item2);
                     }
 
-                    string parentescoEE = matricula.Aluno.TipoRelacaoEE;
-                    oMatricula.ParentescoEncEdu = GetParentesco(oMatricula.ParentescoEncEdu, parentescoEE);
+                    oMatricula.ParentescoEncEdu = GetParentesco(oMatricula.ParentescoEncEdu, matricula.Aluno.TipoRelacaoEE);
 
                     oMatricula.NomeCurso = escolaColocado.Curso;
                     oMatricula.DataValidadeDocIdentAluno = matricula.Aluno.DataValidadeDoc;
@@ -240,11 +237,11 @@ namespace AlvaBex.CentralMatriculas
             }
 
             LogIdsNaoImportados();
-            if (idsComGuia.Count > 0)
+            if (avisoCandidaturaAtualizadas.Count > 0)
             {
                 Log.Add("");
                 Log.Add("Candidaturas que foram atualizadas.");
-                Log.AddRange(idsComGuia);
+                Log.AddRange(avisoCandidaturaAtualizadas);
             }
         }
 
@@ -525,9 +522,9 @@ namespace AlvaBex.CentralMatriculas
             }
             if (cp3 != null)
             {
-                int cp4Int = 0;
-                int.TryParse(cp3.PadLeft(3, '0'), out cp4Int);
-                cpTratado = cpTratado + "-" + (cp4Int > 0 ? cp3.PadLeft(3, '0') : "000");
+                int cp3Int = 0;
+                int.TryParse(cp3.PadLeft(3, '0'), out cp3Int);
+                cpTratado = cpTratado + "-" + (cp3Int > 0 ? cp3.PadLeft(3, '0') : "000");
             }
             else
             {
