@@ -90,7 +90,7 @@ namespace AlvaBex
 
 		public static int ToInt32(this String value)
 		{
-			return value.ToInt32(new Int32());
+			return value.ToInt32(0);
 		}
 
 		public static bool ToBoolean(this String value, bool cantConvertResult)
@@ -104,7 +104,7 @@ namespace AlvaBex
 
 		public static bool ToBoolean(this String value)
 		{
-			return value.ToBoolean(new Boolean());
+			return value.ToBoolean(false);
 		}
 
 	}

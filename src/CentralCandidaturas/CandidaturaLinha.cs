@@ -182,8 +182,8 @@ public class CandidaturaLinha {
 			}
 		}
 
-		private String RetornaDescricao(Int32 situcao) {
-			switch (situcao) {
+		private String RetornaDescricao(Int32 situacao) {
+			switch (situacao) {
 				case (int)SituacaoCandidatura.Sim:
 					return "Sim (anule clicando)";
 

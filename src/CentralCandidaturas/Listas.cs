@@ -219,10 +219,9 @@ namespace AlvaBex.CentralCandidaturas
                 return ret.Where(t => t.Item1 == 277).ToList();
             }
 
-            var vazio = new Tuple<int, string>(0, "");
             return new List<Tuple<int, string>>
             {
-                vazio
+                Tuple.Create(0, "")
             };
         }
 

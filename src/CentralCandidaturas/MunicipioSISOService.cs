@@ -17,30 +17,30 @@ namespace AlvaBex.CentralCandidaturas
 {
     public class MunicipioSISOService
     {
-        public static Candidatura Save(Candidatura candidaturas)
+        public static Candidatura Save(Candidatura candidatura)
         {
             using (var session = DB.GetSession())
             {
-                if (candidaturas.isNew())
+                if (candidatura.isNew())
                 {
-                    candidaturas.CreatedOn = DateTime.Now;
-                    candidaturas.UpdatedOn = DateTime.Now;
+                    candidatura.CreatedOn = DateTime.Now;
+                    candidatura.UpdatedOn = DateTime.Now;
 
-                    session.Insert(candidaturas);
+                    session.Insert(candidatura);
                 }
                 else
                 {
-                    if (candidaturas.CreatedOn == DateTime.MinValue)
+                    if (candidatura.CreatedOn == DateTime.MinValue)
                     {
-                        candidaturas.CreatedOn = DateTime.Now;
+                        candidatura.CreatedOn = DateTime.Now;
                     }
 
-                    candidaturas.UpdatedOn = DateTime.Now;
+                    candidatura.UpdatedOn = DateTime.Now;
 
-                    session.Update(candidaturas);
+                    session.Update(candidatura);
                 }
             }
-            return candidaturas;
+            return candidatura;
         }
 
         public static void Delete(Candidatura candidatura)
@@ -89,10 +89,10 @@ namespace AlvaBex.CentralCandidaturas
         {
             using (var session = DB.GetSession())
             {
-                var lookup1 = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && (c.numeroDeIdentificacao != "" && c.numeroDeIdentificacao != "0")).ToList()
+                var candidaturasPorNIF = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && (c.numeroDeIdentificacao != "" && c.numeroDeIdentificacao != "0")).ToList()
                                      .ToLookup(x => x.numeroDeIdentificacao, x => x);
 
-                var lDuplicados = lookup1.Where(c => c.Count() > 1).Select(c => c.Key).ToList();
+                var lDuplicados = candidaturasPorNIF.Where(c => c.Count() > 1).Select(c => c.Key).ToList();
 
                 lDuplicados.Remove("");
                 lDuplicados.Remove("0");
@@ -102,10 +102,10 @@ namespace AlvaBex.CentralCandidaturas
 
                 foreach (var NIF in lDuplicados)
                 {
-                    List<int> lAnos = lookup1[NIF].Select(x => x.CodAno).Distinct().ToList();
+                    List<int> lAnos = candidaturasPorNIF[NIF].Select(x => x.CodAno).Distinct().ToList();
 
                     //agrupar pelo nome dos alunos
-                    var lAlunoDuplicado = lookup1[NIF].GroupBy(n => n.NomeAluno);
+                    var lAlunoDuplicado = candidaturasPorNIF[NIF].GroupBy(n => n.NomeAluno);
 
                     //procura duplicados em cada ano
                     foreach (var ano in lAnos)
@@ -129,20 +129,20 @@ namespace AlvaBex.CentralCandidaturas
         {
             using (var session = DB.GetSession())
             {
-                var lookup1 = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && c.CodAno == anoCurricular && (c.numeroDeIdentificacao != "" && c.numeroDeIdentificacao != "0")).ToList()
+                var candidaturasPorNIF = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && c.CodAno == anoCurricular && (c.numeroDeIdentificacao != "" && c.numeroDeIdentificacao != "0")).ToList()
                                      .ToLookup(x => x.numeroDeIdentificacao, x => x);
 
 
-                var lDuplicados = lookup1.Where(c => c.Count() > 1).Select(c => c.Key).ToList();
+                var lDuplicados = candidaturasPorNIF.Where(c => c.Count() > 1).Select(c => c.Key).ToList();
 
                 List<Candidatura> lCandidatura = new List<Candidatura>();
 
                 foreach (var NIF in lDuplicados)
                 {
-                    List<int> lAnos = lookup1[NIF].Select(x => x.CodAno).Distinct().ToList();
+                    List<int> lAnos = candidaturasPorNIF[NIF].Select(x => x.CodAno).Distinct().ToList();
 
                     //agrupar pelo nome dos alunos
-                    var lAlunoDuplicado = lookup1[NIF].GroupBy(n => n.NomeAluno);
+                    var lAlunoDuplicado = candidaturasPorNIF[NIF].GroupBy(n => n.NomeAluno);
 
                     //procura duplicados em cada ano
                     foreach (var ano in lAnos)
@@ -166,18 +166,18 @@ namespace AlvaBex.CentralCandidaturas
         {
             using (var session = DB.GetSession())
             {
-                var lookup1 = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && (c.numeroDeIdentificacao != "" && c.numeroDeIdentificacao != "0")).ToList()
+                var candidaturasPorNIF = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && (c.numeroDeIdentificacao != "" && c.numeroDeIdentificacao != "0")).ToList()
                                      .ToLookup(x => x.numeroDeIdentificacao, x => x);
 
 
-                var lDuplicados = lookup1.Where(c => c.Count() > 1).Select(c => c.Key).ToList();
+                var lDuplicados = candidaturasPorNIF.Where(c => c.Count() > 1).Select(c => c.Key).ToList();
 
                 List<Candidatura> lCandidatura = new List<Candidatura>();
 
                 foreach (var NIF in lDuplicados)
                 {
                     //agrupar pelo nome dos alunos
-                    var lAlunoDuplicado = lookup1[NIF].GroupBy(n => n.NomeAluno);
+                    var lAlunoDuplicado = candidaturasPorNIF[NIF].GroupBy(n => n.NomeAluno);
 
                     //procura duplicados em anos diferentes
                     foreach (var aluno in lAlunoDuplicado)
@@ -240,9 +240,7 @@ namespace AlvaBex.CentralCandidaturas
         {
             using (var session = DB.GetSession())
             {
-                var query = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && c.numeroDeIdentificacao == nif).ToList();
-
-                return query;
+                return session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && c.numeroDeIdentificacao == nif).ToList();
             }
         }
 
@@ -250,9 +248,7 @@ namespace AlvaBex.CentralCandidaturas
         {
             using (var session = DB.GetSession())
             {
-                var query = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && c.Processo == processo).ToList();
-
-                return query;
+                return session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && c.Processo == processo).ToList();
             }
         }
 
@@ -615,7 +611,7 @@ namespace AlvaBex.CentralCandidaturas
                 var query = session.Query<Candidatura>().Where(c => c.ImportadaDoPortal == true && c.CodAgrupamentoAtual != 0).ToList();
                 foreach (Candidatura candidatura in query)
                 {
-                    DateTime dateCandidatura = (DateTime)candidatura.CreatedOn;
+                    DateTime dateCandidatura = candidatura.CreatedOn;
 
                     if (dateCandidatura <= dataSiteCandidaturas)
                     {
@@ -657,7 +653,6 @@ namespace AlvaBex.CentralCandidaturas
             {
                 List<Candidatura> lAll = session.Query<Candidatura>().ToList();
                 List<Candidatura> lSource = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo).ToList();
-                var query2 = session.Query<Candidatura>().Where(c => c.AnoLetivo == anoLetivo && c.CodigoPostalResidenciaEncEduc != "" && c.CodInfluenciaMoradaResidenciaEncEduc == "").ToList();
                 foreach (Candidatura item in lSource)
                 {
 
