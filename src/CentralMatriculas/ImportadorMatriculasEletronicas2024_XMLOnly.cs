@@ -76,14 +76,14 @@ namespace AlvaBex.CentralMatriculas
 
                 int anoEscolariedade;
 
-                CandidaturaMatricula oMatricula= null;
+                CandidaturaMatricula oCandidatura= null;
                 int idAluno = MunicipioSISOService.TryToLoadAluno(matricula.Aluno.NumNif.ToString(), matricula.Aluno.NumDoc);
                 int numeroProcesso = 0;
                 if (idAluno != 0)
                 {
                     numeroProcesso = MunicipioSISOService.RetornaNrProcesso(idAluno);
-                    oMatricula = new CandidaturaMatricula();
-                    oMatricula.PreLoad();
+                    oCandidatura = new CandidaturaMatricula();
+                    oCandidatura.PreLoad();
 
                     var escola = matricula.Escola.FirstOrDefault(x => x.Preferencia.ToInt32() == -1);
 
@@ -92,30 +92,30 @@ namespace AlvaBex.CentralMatriculas
                         var escolaPublica = new Escolas_Misi(Escolas_Misi.Columns.Cod_Escola, escola.CodEscola);
                         if (!escolaPublica.IsNew)
                         {
-                            oMatricula.CodAgrupamentoAtual = escolaPublica.Agrup_Id;
-                            oMatricula.CodEscolaAtual = escolaPublica.Cod_Escola;
+                            oCandidatura.CodAgrupamentoAtual = escolaPublica.Agrup_Id;
+                            oCandidatura.CodEscolaAtual = escolaPublica.Cod_Escola;
                         }
                         else
                         {
                             var escolaPrivado = new EscolasPrivado_Misi(EscolasPrivado_Misi.Columns.Codigo, escola.CodEscola);
                             if (!escolaPrivado.IsNew)
                             {
-                                oMatricula.CodAgrupamentoAtual = Convert.ToInt32(escolaPrivado.Codigo);
-                                oMatricula.CodEscolaAtual = Convert.ToInt32(escolaPrivado.Codigo);
+                                oCandidatura.CodAgrupamentoAtual = Convert.ToInt32(escolaPrivado.Codigo);
+                                oCandidatura.CodEscolaAtual = Convert.ToInt32(escolaPrivado.Codigo);
                             }
                         }
                     }
                     else
                     {
                         var agrupEscola = RetornaAgrupamentoEscolaMISI(anoL - 1, idAluno);
-                        oMatricula.CodAgrupamentoAtual = agrupEscola.First().Key;
-                        oMatricula.CodEscolaAtual = agrupEscola.First().Value;
+                        oCandidatura.CodAgrupamentoAtual = agrupEscola.First().Key;
+                        oCandidatura.CodEscolaAtual = agrupEscola.First().Value;
                     }
                 }
-                if (oMatricula == null)
+                if (oCandidatura == null)
                 {
-                    oMatricula = new CandidaturaMatricula();
-                    oMatricula.PreLoad();
+                    oCandidatura = new CandidaturaMatricula();
+                    oCandidatura.PreLoad();
                 }
                 else
                 {
@@ -123,59 +123,59 @@ namespace AlvaBex.CentralMatriculas
                 }
                 if (IdMatParaCandidatura.ContainsKey(matricula.IdMatricula))
                 {
-                    oMatricula = IdMatParaCandidatura[matricula.IdMatricula];
+                    oCandidatura = IdMatParaCandidatura[matricula.IdMatricula];
                 }
                 else
                 {
-                    IdMatParaCandidatura.Add(matricula.IdMatricula, oMatricula);
+                    IdMatParaCandidatura.Add(matricula.IdMatricula, oCandidatura);
                 }
 
-                oMatricula.PKAluno = idAluno;
-                oMatricula.Processo = numeroProcesso;
-                oMatricula.NomeAluno = RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido);
-                oMatricula.CodigoPostalAluno = TrataCodigoPostal(matricula.Aluno.Cp4, matricula.Aluno.Cp3);
-                oMatricula.LocalidadeAluno = matricula.Aluno.LocalPostal;
-                oMatricula.MoradaAluno = matricula.Aluno.Morada;
-                oMatricula.CEI = StringToBool(matricula.Aluno.Pei);
-                oMatricula.numeroDeIdentificacao = matricula.Aluno.NumNif.ToString();
-                oMatricula.DataNascimentoAluno = Convert.ToDateTime(matricula.Aluno.DataNascimento);
+                oCandidatura.PKAluno = idAluno;
+                oCandidatura.Processo = numeroProcesso;
+                oCandidatura.NomeAluno = RemoveEspacosDuplicados(matricula.Aluno.NomeProprio + " " + matricula.Aluno.Apelido);
+                oCandidatura.CodigoPostalAluno = TrataCodigoPostal(matricula.Aluno.Cp4, matricula.Aluno.Cp3);
+                oCandidatura.LocalidadeAluno = matricula.Aluno.LocalPostal;
+                oCandidatura.MoradaAluno = matricula.Aluno.Morada;
+                oCandidatura.CEI = StringToBool(matricula.Aluno.Pei);
+                oCandidatura.numeroDeIdentificacao = matricula.Aluno.NumNif.ToString();
+                oCandidatura.DataNascimentoAluno = Convert.ToDateTime(matricula.Aluno.DataNascimento);
 
                 if (matricula.EncarregadoEducacao != null)
                 {
-                    oMatricula.NomeEncEduc = matricula.EncarregadoEducacao.NomeProprio + " " + matricula.EncarregadoEducacao.Apelido;
-                    oMatricula.DocumentoIDEncEduc = matricula.EncarregadoEducacao.NumDoc;
+                    oCandidatura.NomeEncEduc = matricula.EncarregadoEducacao.NomeProprio + " " + matricula.EncarregadoEducacao.Apelido;
+                    oCandidatura.DocumentoIDEncEduc = matricula.EncarregadoEducacao.NumDoc;
                     switch (matricula.EncarregadoEducacao.TipoDoc.ToInt32())
                     {
                         case 8:
                             {
-                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoDeCidadao;
+                                oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoDeCidadao;
                                 break;
                             }
                         case 4:
                             {
-                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.PassaporteECaberdeVerde;
+                                oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.PassaporteECaberdeVerde;
                                 break;
                             }
                         case 2:
                             {
-                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoPermanenciaCidadaoNaoComunitario;
+                                oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.CartaoPermanenciaCidadaoNaoComunitario;
                                 break;
                             }
                         default:
                             {
-                                oMatricula.TipoDocIDEncEduc = (int)AlunoTipoBI.Outro;
+                                oCandidatura.TipoDocIDEncEduc = (int)AlunoTipoBI.Outro;
                                 break;
                             }
                     }
-                    oMatricula.MoaradaResidenciaEncEduc = matricula.EncarregadoEducacao.MoradaResidencia;
-                    oMatricula.CodigoPostalResidenciaEncEduc = TrataCodigoPostal(matricula.EncarregadoEducacao.Cp4Residencia, matricula.EncarregadoEducacao.Cp3Residencia);
-                    oMatricula.LocalidadeResidenciaEncEduc = matricula.EncarregadoEducacao.LocalPostalResidencia;
+                    oCandidatura.MoaradaResidenciaEncEduc = matricula.EncarregadoEducacao.MoradaResidencia;
+                    oCandidatura.CodigoPostalResidenciaEncEduc = TrataCodigoPostal(matricula.EncarregadoEducacao.Cp4Residencia, matricula.EncarregadoEducacao.Cp3Residencia);
+                    oCandidatura.LocalidadeResidenciaEncEduc = matricula.EncarregadoEducacao.LocalPostalResidencia;
                 }
 
-                oMatricula.ImportadaDoPortal = true;
-                oMatricula.AnoLetivo = anoL;
-                oMatricula.idMatriculaDoPortalStr = matricula.IdMatricula;
-                oMatricula.Linhas.Clear();
+                oCandidatura.ImportadaDoPortal = true;
+                oCandidatura.AnoLetivo = anoL;
+                oCandidatura.idMatriculaDoPortalStr = matricula.IdMatricula;
+                oCandidatura.Linhas.Clear();
 
 
                 var escolaColocado = matricula.Escola.FirstOrDefault(e => StringToBool(e.Colocado));
@@ -197,15 +197,15 @@ namespace AlvaBex.CentralMatriculas
                         oCandidaturaEscola.Opcoes = "Educação Moral e Religiosa";
                     }
 
-                    oMatricula.Linhas.Add(oCandidaturaEscola);
+                    oCandidatura.Linhas.Add(oCandidaturaEscola);
                     if (matricula.InformacaoAdicional != null)
                     {
-                        oMatricula.EscalaoAbonoFamilia = matricula.InformacaoAdicional.EscalaoAbonoFamilia;
+                        oCandidatura.EscalaoAbonoFamilia = matricula.InformacaoAdicional.EscalaoAbonoFamilia;
                     }
 
-                    IdMatParaCandidatura[matricula.IdMatricula] = oMatricula;
+                    IdMatParaCandidatura[matricula.IdMatricula] = oCandidatura;
 
-                    oMatricula.PaisMenoresEEstudantes = StringToBool(matricula.Aluno.FilhoPaisMenores);
+                    oCandidatura.PaisMenoresEEstudantes = StringToBool(matricula.Aluno.FilhoPaisMenores);
 
                     bool isProfissional = IsProfissional(escolaColocado);
                     bool isCEF = IsCEF(escolaColocado);
@@ -213,26 +213,26 @@ namespace AlvaBex.CentralMatriculas
 
                     anoEscolariedade = RetornaAno(matricula, escolaColocado, isProfissional, isCEF, isPIEF);
 
-                    oMatricula.Linhas.ForEach(e => e.Ano = anoEscolariedade);
+                    oCandidatura.Linhas.ForEach(e => e.Ano = anoEscolariedade);
                     Tuple<int, string> oAno = MunicipioSISOService.AnosCurriculares().FirstOrDefault(x => x.Item1 == anoEscolariedade);
 
                     if (oAno != null)
                     {
-                        oMatricula.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
+                        oCandidatura.Linhas.ForEach(e => e.AnoDescricao = oAno.Item2);
                     }
 
                     if (!isProfissional && !isCEF && !isPIEF && !anoEscolariedade.IsIn((int)AnoDeEscolaridades.SecundarioNivel_10, (int)AnoDeEscolaridades.SecundarioNivel_11, (int)AnoDeEscolaridades.SecundarioNivel_12))
                     {
                         Tuple<int, string> oCurso = MunicipioSISOService.CursosPorAno(anoEscolariedade)[0];
 
-                        oMatricula.Linhas.ForEach(e => e.CodigoCurso = oCurso.Item1);
-                        oMatricula.Linhas.ForEach(e => e.Curso = oCurso.Item2);
+                        oCandidatura.Linhas.ForEach(e => e.CodigoCurso = oCurso.Item1);
+                        oCandidatura.Linhas.ForEach(e => e.Curso = oCurso.Item2);
                     }
 
-                    oMatricula.ParentescoEncEdu = GetParentesco(oMatricula.ParentescoEncEdu, matricula.Aluno.TipoRelacaoEE);
+                    oCandidatura.ParentescoEncEdu = GetParentesco(oCandidatura.ParentescoEncEdu, matricula.Aluno.TipoRelacaoEE);
 
-                    oMatricula.NomeCurso = escolaColocado.Curso;
-                    oMatricula.DataValidadeDocIdentAluno = matricula.Aluno.DataValidadeDoc;
+                    oCandidatura.NomeCurso = escolaColocado.Curso;
+                    oCandidatura.DataValidadeDocIdentAluno = matricula.Aluno.DataValidadeDoc;
                 }
             }
 
