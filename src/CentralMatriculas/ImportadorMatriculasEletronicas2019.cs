@@ -399,7 +399,7 @@ namespace AlvaBex.CentralMatriculas
             {
                 return (int)TipoParentesco.Irma;
             }
-            else if (parentescoLower == "próprio" || parentescoLower.StartsWith("pr"))
+            else if (parentescoLower == "próprio" || (parentescoLower.StartsWith("pr") && !parentescoLower.StartsWith("prim")))
             {
                 return (int)TipoParentesco.ProprioInteressado;
             }

@@ -449,7 +449,7 @@ namespace AlvaBex.CentralMatriculas
             }
 
             if (csvTxt == "próprio" ||
-                csvTxt.StartsWith("pr"))
+                (csvTxt.StartsWith("pr") && !csvTxt.StartsWith("prim")))
             {
                 return (int)TipoParentesco.ProprioInteressado;
             }

@@ -239,6 +239,12 @@ namespace AlvaBex.CentralMatriculas
                     bool isPIEF = IsPIEF(escolaColocado);
 
                     var anoEscolariedade = RetornaAno(matCurrent, escolaColocado, isProfissional, isCEF, isPIEF);
+                    if (anoEscolariedade == 0)
+                    {
+                        this.idsNaoImportados.Add(matCurrent.IdMatricula);
+                        this.IdMatParaCandidatura.Remove(matCurrent.IdMatricula);
+                        continue;
+                    }
 
                     cand.Linhas.ForEach(e => e.Ano = anoEscolariedade);
 
@@ -321,7 +327,7 @@ namespace AlvaBex.CentralMatriculas
             if (valorTratado == "irmã")
                 return (int)TipoParentesco.Irma;
 
-            if (valorTratado == "próprio" || valorTratado.StartsWith("pr"))
+            if (valorTratado == "próprio" || (valorTratado.StartsWith("pr") && !valorTratado.StartsWith("prim")))
                 return (int)TipoParentesco.ProprioInteressado;
 
             if (valorTratado == "tutor")

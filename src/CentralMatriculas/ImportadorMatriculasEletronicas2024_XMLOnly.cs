@@ -212,6 +212,12 @@ namespace AlvaBex.CentralMatriculas
                     bool isPIEF = IsPIEF(escolaColocado);
 
                     anoEscolariedade = RetornaAno(matricula, escolaColocado, isProfissional, isCEF, isPIEF);
+                    if (anoEscolariedade == 0)
+                    {
+                        idsNaoImportados.Add(matricula.IdMatricula);
+                        IdMatParaCandidatura.Remove(matricula.IdMatricula);
+                        continue;
+                    }
 
                     oCandidatura.Linhas.ForEach(e => e.Ano = anoEscolariedade);
                     Tuple<int, string> oAno = MunicipioSISOService.AnosCurriculares().FirstOrDefault(x => x.Item1 == anoEscolariedade);
@@ -292,7 +298,7 @@ namespace AlvaBex.CentralMatriculas
             {
                 return (int)TipoParentesco.Irma;
             }
-            else if (valorTratado == "próprio" || valorTratado.StartsWith("pr"))
+            else if (valorTratado == "próprio" || (valorTratado.StartsWith("pr") && !valorTratado.StartsWith("prim")))
             {
                 return (int)TipoParentesco.ProprioInteressado;
             }

@@ -233,6 +233,43 @@ namespace CentralMatriculas.Tests
             Assert.Equal(new[] { ano, ano }, new[] { Linha(de2021.MatriculasGeradas()).Ano, Linha(de2024.MatriculasGeradas()).Ano });
         }
 
+        [Fact]
+        public void AnoNaoDetetadoNoXmlNaoEImportadoEFicaNoLog()
+        {
+            string xml = Xml2020(Matricula2020("9", "Rita", "Martins", "273456789", "32345678", 8, "", Escola2020(1, true, "170001", "X")));
+            var de2021 = new ImportadorMatriculasEletronicas2021_XMLOnly(2024, Bd.Ficheiro(xml), 14, 13, 12);
+            var de2024 = new ImportadorMatriculasEletronicas2024_XMLOnly(2024, Bd.Ficheiro(xml), 14, 13, 12);
+            de2021.FicheirosSincronizados();
+            de2021.ProcessarDados();
+            de2024.FicheirosSincronizados();
+            de2024.ProcessarDados();
+
+            Assert.Empty(de2021.MatriculasGeradas().Concat(de2024.MatriculasGeradas()));
+            Assert.Equal(new[] { "", NaoImportadas, "NIF: 273456789 // Aluno: Rita Martins " }, de2021.Log);
+            Assert.Equal(de2021.Log, de2024.Log);
+        }
+
+        [Fact]
+        public void PrimoNaoEOProprioInteressado()
+        {
+            string csv = CsvComCabecalho("3;1;;N;Primo;Ensino Básico;;");
+            string xml = Xml2020(Matricula2020("3", "Rita", "Martins", "273456789", "32345678", 8, "Primo", Escola2020(1, true, "170001")));
+            var de2019 = new ImportadorMatriculasEletronicas2019(2024, Bd.Ficheiro(Xml2019(Matriculas2019()[2])), Bd.Ficheiro(csv), 14);
+            var de2020 = new ImportadorMatriculasEletronicas2020(2024, Bd.Ficheiro(xml), Bd.Ficheiro(csv), 14);
+            var de2021 = new ImportadorMatriculasEletronicas2021_XMLOnly(2024, Bd.Ficheiro(xml), 14, 13, 12);
+            var de2024 = new ImportadorMatriculasEletronicas2024_XMLOnly(2024, Bd.Ficheiro(xml), 14, 13, 12);
+            de2019.FicheirosSincronizados();
+            de2019.ProcessarDados();
+            de2020.FicheirosSincronizados();
+            de2020.ProcessarDados();
+            de2021.FicheirosSincronizados();
+            de2021.ProcessarDados();
+            de2024.FicheirosSincronizados();
+            de2024.ProcessarDados();
+
+            Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { de2019.MatriculasGeradas(), de2020.MatriculasGeradas(), de2021.MatriculasGeradas(), de2024.MatriculasGeradas() }.Select(m => m.Single().ParentescoEncEdu));
+        }
+
         [Theory]
         [InlineData("Pai", 1)]
         [InlineData("mãe", 2)]
